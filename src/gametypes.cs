@@ -1,0 +1,147 @@
+using System;
+using System.Runtime.CompilerServices;
+using SlimDX;
+
+namespace gametypes.Units
+{
+	public sealed class gametypes
+	{
+		
+		static gametypes()
+		{
+			DEF_FULLSCREEN = false;
+			DEF_RESOLUTIONX = 1024;
+			DEF_RESOLUTIONY = 768;
+			PATH_GFX = "gfx\\";
+			PATH_GFX_MENU = "gfx\\menu\\";
+			PATH_SND = "snd\\";
+			MENU_MUSIC = "menu.mp3";
+			MENU_CLICK = "click.mp3";
+			REG_PATH = "\\Software\\RalteRia\\Rastata Rocket!\\";
+			KEY_FULLSCREEN = "FullScreen";
+			KEY_RESOLUTIONX = "ResolutionWidth";
+			KEY_RESOLUTIONY = "ResolutionHeight";
+			MoveStep = 0.2;
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			InitializeMatrices();
+		}
+		public static void InitializeMatrices()
+		{
+			Identity = SlimDX.Matrix.Identity;
+			MID = Identity;
+			MHaut = MID;
+			MGauche = SlimDX.Matrix.RotationY((float)(Math.PI / 2));
+			MDroite = SlimDX.Matrix.RotationY((float)(-Math.PI / 2));
+			Down = SlimDX.Matrix.RotationY((float)Math.PI);
+		}
+		
+		#region Fields
+		
+		public static readonly bool DEF_FULLSCREEN;
+		
+		
+		public static readonly int DEF_RESOLUTIONX;
+		
+		
+		
+		
+		public static readonly int DEF_RESOLUTIONY;
+		
+		
+		
+		
+		
+		public static readonly string PATH_GFX;
+		
+		
+		
+		
+		
+		public static readonly string PATH_GFX_MENU;
+		
+		
+		
+		
+		
+		public static readonly string PATH_SND;
+		
+		
+		
+		
+		
+		public static readonly string MENU_MUSIC;
+		
+		
+		
+		
+		
+		public static readonly string MENU_CLICK;
+		
+		
+		
+		
+		
+		public static readonly string REG_PATH;
+		
+		
+		
+		
+		
+		public static readonly string KEY_FULLSCREEN;
+		
+		
+		
+		
+		
+		public static readonly string KEY_RESOLUTIONX;
+		
+		
+		
+		
+		
+		public static readonly string KEY_RESOLUTIONY;
+		
+		
+		
+		
+		
+		public static readonly double MoveStep;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix Identity;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix MID;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix MHaut;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix MGauche;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix MDroite;
+		
+		
+		
+		
+		
+		public static SlimDX.Matrix Down;
+		#endregion
+	}
+}
