@@ -320,4 +320,51 @@ namespace Moteurphys
             }
         }
     }
+
+    [Elrevia.Delphi.TUnitName("Moteurphys")]
+    public struct TPos
+    {
+        public int x;
+        public int y;
+    }
+
+    [Elrevia.Delphi.TUnitName("Moteurphys")]
+    public struct TGraph
+    {
+        public double x;
+        public double y;
+    }
+
+    [Elrevia.Delphi.TUnitName("Moteurphys")]
+    public struct t_case
+    {
+        public t_contenu contenu;
+        public bool murhaut;
+        public bool murbas;
+        public bool murgauche;
+        public bool murdroit;
+        public TPos position;
+        public TDirection direction;
+        public int joueur;
+        public int score;
+        public int timer;
+    }
+
+    [Elrevia.Delphi.TUnitName("Moteurphys")]
+    public struct TPersonnage
+    {
+        public TPersonnageList Personnage;
+        public TPos Pos;
+        public TGraph Graph;
+        public TDirection Dir;
+
+        public TPersonnage(TPersonnageList p, TPos pos, TDirection d)
+        {
+            Personnage = p;
+            Pos = pos;
+            Graph.x = pos.x;
+            Graph.y = pos.y;
+            Dir = d;
+        }
+    }
 }

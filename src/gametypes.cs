@@ -145,3 +145,14 @@ namespace gametypes.Units
 		#endregion
 	}
 }
+namespace gametypes
+{
+	[Elrevia.Delphi.TUnitName("gametypes")]
+	public struct TCurseur
+	{
+		public int X;
+		public int Y;
+		public double RealX;
+		public double RealY;
+	}
+}

@@ -268,4 +268,10 @@ namespace input
 			}
 		}
 	}
+	[TUnitName("input")]
+	public struct TControl
+	{
+		public TKeyboard Keyboard;
+		public TMouse Mouse;
+	}
 }
