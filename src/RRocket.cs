@@ -30,6 +30,12 @@ namespace RRocket.Units
             VERSION = "0.8";
         }
 
+        [STAThread]
+        public static void Main()
+        {
+            RunApplication();
+        }
+
         public static void RunApplication()
         {
             TextOutput.Output.WriteWideString("Rastata Rocket !", 0).WriteLn();
