@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi.Units;
 using System.Resources;
 using System.Runtime.CompilerServices;

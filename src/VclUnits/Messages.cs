@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi.Units;
 using System.Resources;
 using System.Runtime.CompilerServices;

@@ -493,7 +493,7 @@ namespace Elrevia.Delphi
         {
             var Result = -AValue.ToOADate();
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -508,7 +508,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() + Right.ToOADate();
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -561,7 +561,7 @@ namespace Elrevia.Delphi
 
             var value = (double)Right;
 
-            if (!double.IsFinite(value)) { throw new OverflowException(); }
+            if (double.IsNaN(value) || double.IsInfinity(value)) { throw new OverflowException(); }
 
             Result.FValue = Left.FValue + TimeSpan.FromDays(value);
 
@@ -574,7 +574,7 @@ namespace Elrevia.Delphi
 
             var value = (double)Left;
 
-            if (!double.IsFinite(value)) { throw new OverflowException(); }
+            if (double.IsNaN(value) || double.IsInfinity(value)) { throw new OverflowException(); }
 
             Result.FValue = Right.FValue.Add(TimeSpan.FromDays(value));
 
@@ -585,7 +585,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() - Right.ToOADate();
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -603,7 +603,7 @@ namespace Elrevia.Delphi
 
             var value = Left - Right.ToOADate();
 
-            if (!double.IsFinite(value)) { throw new OverflowException(); }
+            if (double.IsNaN(value) || double.IsInfinity(value)) { throw new OverflowException(); }
 
             Result.FValue = (TDateTime)value;
 
@@ -630,7 +630,7 @@ namespace Elrevia.Delphi
 
             var value = (double)Right;
 
-            if (!double.IsFinite(value)) { throw new OverflowException(); }
+            if (double.IsNaN(value) || double.IsInfinity(value)) { throw new OverflowException(); }
 
             Result.FValue = Left.FValue - TimeSpan.FromDays(value);
 
@@ -641,7 +641,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() * Right.ToOADate();
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -650,7 +650,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() * Right;
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -659,7 +659,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() * Right;
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -668,7 +668,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() / Right.ToOADate();
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -677,7 +677,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() / Right;
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -686,7 +686,7 @@ namespace Elrevia.Delphi
         {
             var Result = Left.ToOADate() / Right;
 
-            if (!double.IsFinite(Result)) { throw new OverflowException(); }
+            if (double.IsNaN(Result) || double.IsInfinity(Result)) { throw new OverflowException(); }
 
             return Result;
         }
@@ -739,7 +739,7 @@ namespace Elrevia.Delphi
         {
             var value = (double)AValue;
 
-            if (!double.IsFinite(value)) { throw new OverflowException(); }
+            if (double.IsNaN(value) || double.IsInfinity(value)) { throw new OverflowException(); }
 
             TDateTime Result = FromOADate(value);
             return Result;
@@ -857,7 +857,7 @@ namespace Elrevia.Delphi
 
             var value = (float)this.ToOADate();
 
-            if (!float.IsFinite(value)) { throw new OverflowException(); }
+            if (float.IsNaN(value) || float.IsInfinity(value)) { throw new OverflowException(); }
 
             Result = value;
             return Result;
