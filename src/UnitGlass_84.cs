@@ -1,7 +1,7 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.SysUtils;
+using Elrevia.Vcl.Units;
 
 /* Elrevia.Vcl.Classes */
 namespace Elrevia.Vcl

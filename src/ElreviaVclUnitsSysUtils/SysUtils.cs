@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StrUtils).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysConst).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysConst).TypeHandle);
 			Elrevia.Vcl.Units.SysUtils.InitializeUnit();
 		}
 
@@ -138,12 +138,12 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static string UpperCase([System.Runtime.InteropServices.In]string S, Elrevia.Vcl.Units.TLocaleOptions LocaleOptions)
+		public static string UpperCase([System.Runtime.InteropServices.In]string S, Elrevia.Vcl.TLocaleOptions LocaleOptions)
 		{
 			string result;
 			if (Elrevia.Delphi.Units.System.CompareStrings(S, null) != 0)
 			{
-				if (LocaleOptions == Elrevia.Vcl.Units.TLocaleOptions.loUserLocale)
+				if (LocaleOptions == Elrevia.Vcl.TLocaleOptions.loUserLocale)
 				{
 					result = S.ToUpper();
 				}
@@ -198,10 +198,10 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static int CompareText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.Units.TLocaleOptions LocaleOptions)
+		public static int CompareText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.TLocaleOptions LocaleOptions)
 		{
 			int result;
-			if (LocaleOptions == Elrevia.Vcl.Units.TLocaleOptions.loUserLocale)
+			if (LocaleOptions == Elrevia.Vcl.TLocaleOptions.loUserLocale)
 			{
 				result = Elrevia.Vcl.Units.SysUtils.InternalCompareText(S1, S2, System.Globalization.CultureInfo.CurrentCulture);
 			}
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static bool SameText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.Units.TLocaleOptions LocaleOptions)
+		public static bool SameText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.TLocaleOptions LocaleOptions)
 		{
 			bool result = Elrevia.Vcl.Units.SysUtils.CompareText(S1, S2, LocaleOptions) == 0;
 			return result;
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.Units
 			bool Result;
 			if (!Elrevia.Vcl.Units.SysUtils.TryStrToBool(S, out Result, StrOnlyTest))
 			{
-				Elrevia.Vcl.Units.SysUtils.ConvertErrorFmt(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.SysConst), "Elrevia.Vcl.SysConst:SInvalidBoolean"), new object[]{S});
+				Elrevia.Vcl.Units.SysUtils.ConvertErrorFmt(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidBoolean"), new object[]{S});
 			}
 			result = Result;
 			return result;
@@ -962,7 +962,7 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static string FloatToStrF([Elrevia.Delphi.Extended]double Value, Elrevia.Vcl.Units.TFloatFormat Format, int Precision, int Digits)
+		public static string FloatToStrF([Elrevia.Delphi.Extended]double Value, Elrevia.Vcl.TFloatFormat Format, int Precision, int Digits)
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, true);
@@ -970,7 +970,7 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static string FloatToStrF([Elrevia.Delphi.Extended]double Value, Elrevia.Vcl.Units.TFloatFormat Format, int Precision, int Digits, System.IFormatProvider Provider)
+		public static string FloatToStrF([Elrevia.Delphi.Extended]double Value, Elrevia.Vcl.TFloatFormat Format, int Precision, int Digits, System.IFormatProvider Provider)
 		{
 			double LAbsValue;
 			double LLogValue;
@@ -981,7 +981,7 @@ namespace Elrevia.Vcl.Units
 			string result;
 			LAlwaysShowDec = true;
 			LDecimalDigits = Digits;
-			if (Format == Elrevia.Vcl.Units.TFloatFormat.ffExponent)
+			if (Format == Elrevia.Vcl.TFloatFormat.ffExponent)
 			{
 				if (Digits <= 0)
 				{
@@ -1017,7 +1017,7 @@ namespace Elrevia.Vcl.Units
 				{
 					LAlwaysShowDec = false;
 					LDecimalDigits = (int) (Precision - Elrevia.Delphi.Units.System.TruncToInt64(LExp) - 1L);
-					if (Format == Elrevia.Vcl.Units.TFloatFormat.ffGeneral)
+					if (Format == Elrevia.Vcl.TFloatFormat.ffGeneral)
 					{
 						LFormatStr = Elrevia.Delphi.Units.System.StringOfChar('#', LDecimalDigits);
 						Digits = LDecimalDigits;
@@ -1030,7 +1030,7 @@ namespace Elrevia.Vcl.Units
 						}
 						LFormatStr = Elrevia.Delphi.Units.System.StringOfChar('0', LDecimalDigits);
 					}
-					if (Format == Elrevia.Vcl.Units.TFloatFormat.ffNumber || Format == Elrevia.Vcl.Units.TFloatFormat.ffCurrency)
+					if (Format == Elrevia.Vcl.TFloatFormat.ffNumber || Format == Elrevia.Vcl.TFloatFormat.ffCurrency)
 					{
 						LFormatStr = "#,0." + LFormatStr;
 					}
@@ -1040,7 +1040,7 @@ namespace Elrevia.Vcl.Units
 					}
 				}
 			}
-			if (LAlwaysShowDec || Value >= 0 || Format != Elrevia.Vcl.Units.TFloatFormat.ffCurrency)
+			if (LAlwaysShowDec || Value >= 0 || Format != Elrevia.Vcl.TFloatFormat.ffCurrency)
 			{
 				result = Value.ToString(LFormatStr, Provider);
 			}
@@ -1066,7 +1066,7 @@ namespace Elrevia.Vcl.Units
 						result = result + Elrevia.Delphi.Units.System.StringOfChar('0', Digits - LDecimalDigits);
 					}
 				}
-				if (Format == Elrevia.Vcl.Units.TFloatFormat.ffCurrency)
+				if (Format == Elrevia.Vcl.TFloatFormat.ffCurrency)
 				{
 					if (Value >= 0)
 					{
@@ -1081,7 +1081,7 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static string CurrToStrF(Elrevia.Delphi.Currency Value, Elrevia.Vcl.Units.TFloatFormat Format, int Digits)
+		public static string CurrToStrF(Elrevia.Delphi.Currency Value, Elrevia.Vcl.TFloatFormat Format, int Digits)
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, true);
@@ -1089,34 +1089,34 @@ namespace Elrevia.Vcl.Units
 			return result;
 		}
 
-		public static string CurrToStrF(Elrevia.Delphi.Currency Value, Elrevia.Vcl.Units.TFloatFormat Format, int Digits, System.IFormatProvider Provider)
+		public static string CurrToStrF(Elrevia.Delphi.Currency Value, Elrevia.Vcl.TFloatFormat Format, int Digits, System.IFormatProvider Provider)
 		{
 			string result = default(string);
 			switch (Format)
 			{
-			case Elrevia.Vcl.Units.TFloatFormat.ffExponent:
+			case Elrevia.Vcl.TFloatFormat.ffExponent:
 				if (Digits <= 0)
 				{
 					Digits = 1;
 				}
 				result = Value.ToString("0." + Elrevia.Delphi.Units.System.StringOfChar('0', 18) + "E+" + Elrevia.Delphi.Units.System.StringOfChar('0', Digits), Provider);
 				break;
-			case Elrevia.Vcl.Units.TFloatFormat.ffGeneral:
+			case Elrevia.Vcl.TFloatFormat.ffGeneral:
 				result = Value.ToString(Value.GeneralFormatString(), Provider);
 				break;
-			case Elrevia.Vcl.Units.TFloatFormat.ffFixed:
+			case Elrevia.Vcl.TFloatFormat.ffFixed:
 				result = Value.ToString("0." + Elrevia.Delphi.Units.System.StringOfChar('0', Digits), Provider);
 				break;
-			case Elrevia.Vcl.Units.TFloatFormat.ffNumber:
-			case Elrevia.Vcl.Units.TFloatFormat.ffCurrency:
+			case Elrevia.Vcl.TFloatFormat.ffNumber:
+			case Elrevia.Vcl.TFloatFormat.ffCurrency:
 				{
 					Elrevia.Delphi.Currency LValue = Value;
-					if (Format == Elrevia.Vcl.Units.TFloatFormat.ffCurrency && Value < (Elrevia.Delphi.Currency) 0)
+					if (Format == Elrevia.Vcl.TFloatFormat.ffCurrency && Value < (Elrevia.Delphi.Currency) 0)
 					{
 						LValue = -Value;
 					}
 					result = LValue.ToString("#,0." + Elrevia.Delphi.Units.System.StringOfChar('0', Digits), Provider);
-					if (Format == Elrevia.Vcl.Units.TFloatFormat.ffCurrency)
+					if (Format == Elrevia.Vcl.TFloatFormat.ffCurrency)
 					{
 						if (Value >= (Elrevia.Delphi.Currency) 0)
 						{
@@ -1529,11 +1529,11 @@ namespace Elrevia.Vcl.Units
 			Elrevia.Vcl.EOSError Error;
 			if (LastError != 0)
 			{
-				Error = Elrevia.Vcl.EOSError.CreateFmt(Elrevia.Vcl.EOSError.ErrorKind.qp, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.SysConst), "Elrevia.Vcl.SysConst:SOSError"), new object[]{LastError, Elrevia.Vcl.Units.SysUtils.SysErrorMessage(LastError)}) as Elrevia.Vcl.EOSError;
+				Error = Elrevia.Vcl.EOSError.CreateFmt(Elrevia.Vcl.EOSError.ErrorKind.qp, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SOSError"), new object[]{LastError, Elrevia.Vcl.Units.SysUtils.SysErrorMessage(LastError)}) as Elrevia.Vcl.EOSError;
 			}
 			else
 			{
-				Error = new Elrevia.Vcl.EOSError(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.SysConst), "Elrevia.Vcl.SysConst:SUnkOSError"));
+				Error = new Elrevia.Vcl.EOSError(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SUnkOSError"));
 			}
 			Error.ErrorCode = (uint) LastError;
 			throw Error;
@@ -1780,9 +1780,9 @@ namespace Elrevia.Vcl.Units
 		{
 			private Elrevia.Vcl.Units.TSysLocale TSysLocale;
 
-			private Elrevia.Vcl.Units.TLocaleOptions TLocaleOptions;
+			private Elrevia.Vcl.TLocaleOptions TLocaleOptions;
 
-			private Elrevia.Vcl.Units.TFloatFormat TFloatFormat;
+			private Elrevia.Vcl.TFloatFormat TFloatFormat;
 
 			private Elrevia.Vcl.Units.ExceptionHelper ExceptionHelper;
 
@@ -1790,7 +1790,7 @@ namespace Elrevia.Vcl.Units
 
 			private Elrevia.Vcl.EOSError EOSError;
 
-			private Elrevia.Vcl.Units.IReadWriteSync IReadWriteSync;
+			private Elrevia.Vcl.IReadWriteSync IReadWriteSync;
 
 			private Elrevia.Vcl.Units.TMultiReadExclusiveWriteSynchronizer TMultiReadExclusiveWriteSynchronizer;
 
@@ -1800,7 +1800,7 @@ namespace Elrevia.Vcl.Units
 
 			private System.Text.StringBuilder TStringBuilder;
 
-			private Elrevia.Vcl.Units.TEncodingHelper TEncodingHelper;
+			private Elrevia.Vcl.TEncodingHelper TEncodingHelper;
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl {
     public static double ToDouble(object AObject) {
       double Result = 0;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 5);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 5);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl {
     public static string ToString(object AObject) {
       string Result = "";
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 8);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 8);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl {
       int i = 0;
       bool Result = false;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -409,7 +409,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 11);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 11);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -418,7 +418,7 @@ namespace Elrevia.Vcl {
       int i = 0;
       decimal Result = (decimal)i;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -529,7 +529,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 14);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 14);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -545,7 +545,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 16);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 16);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -563,7 +563,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 17);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 17);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -581,7 +581,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 18);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 18);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl {
     public static uint ToUInt32(object AObject) {
       uint Result = 0U;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -731,7 +731,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 19);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 19);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -739,7 +739,7 @@ namespace Elrevia.Vcl {
     public static long ToInt64(object AObject) {
       long Result = 0L;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -849,7 +849,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 20);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 20);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl {
     public static ulong ToUInt64(object AObject) {
       ulong Result = 0UL;
       try {
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -970,7 +970,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 21);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 21);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -987,7 +987,7 @@ namespace Elrevia.Vcl {
       Currency Result = (Currency)0;
       try {
         double ARetVal;
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -1120,7 +1120,7 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 6);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 6);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -1129,7 +1129,7 @@ namespace Elrevia.Vcl {
       TDateTime Result = (TDateTime)0;
       try {
         double ARetVal;
-        int vType = VariantHelper.GetVarType(AObject);
+        int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
@@ -1262,17 +1262,17 @@ namespace Elrevia.Vcl {
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
         System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.GetVarType(AObject), 7);
+        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 7);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
     }
     public static byte[] ToBytes(object AObject) {
       byte[] Result = default(byte[]);
-      if (VariantHelper.GetVarType(AObject) == 8209)
+      if (VariantHelper.VarType(AObject) == 8209)
         Result = AObject as byte[];
       else
-        VariantHelper.VarTypeCastError(VariantHelper.GetVarType(AObject), 8209);
+        VariantHelper.VarTypeCastError(VariantHelper.VarType(AObject), 8209);
       return Result;
     }
     public static void VarInvalidOpError() {
