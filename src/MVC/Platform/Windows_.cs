@@ -72,6 +72,10 @@ namespace Elrevia.Vcl.Units
 		[DllImport("user32.dll", CharSet = CharSet.Ansi, EntryPoint = "GetSystemMetrics", SetLastError = true)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern int GetSystemMetrics(int nIndex);
+		internal const nint HKEY_CURRENT_USER = unchecked((int)0x80000001);
+		internal const uint READ_CONTROL = 0x00020000, STANDARD_RIGHTS_READ = READ_CONTROL;
+		internal const uint KEY_QUERY_VALUE = 0x0001, KEY_ENUMERATE_SUB_KEYS = 0x0008, KEY_WOW64_64KEY = 0x0100, KEY_WOW64_32KEY = 0x0200;
+		internal const uint KEY_READ = 0x00020019, KEY_ALL_ACCESS = 0x000F003F;
 		static Windows()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
