@@ -31,3 +31,30 @@ namespace direct_3d
         }
     }
 }
+namespace direct_3d
+{
+    using System.Windows.Forms;
+    using SlimDX.Direct3D9;
+
+    // The vertex format of the game's vertex records (D3DFVF_XYZ | D3DFVF_DIFFUSE).
+    [Elrevia.Delphi.TUnitName("direct_3d")]
+    public struct CustomVertex
+    {
+        public const int Format = 0x042;
+    }
+
+    [Elrevia.Delphi.TUnitName("direct_3d")]
+    public class TDev
+    {
+        public Direct3D D3d = new Direct3D();
+
+        public Device CreateDevice(Control Fen, config.TConfig Config)
+        {
+            PresentParameters P = new PresentParameters();
+            P.BackBufferWidth = Config.ResolutionWidth;
+            P.BackBufferHeight = Config.ResolutionHeight;
+            P.Windowed = !Config.FullScreen;
+            return new Device(D3d, 0, DeviceType.Hardware, Fen.Handle, CreateFlags.HardwareVertexProcessing, P);
+        }
+    }
+}

@@ -169,3 +169,109 @@ namespace game.Units
 
 
 }
+namespace game
+{
+    using CMain;
+    using static game.Units.game;
+    using static gametypes.Units.gametypes;
+    using static Moteurphys.Units.Moteurphys;
+
+    [Elrevia.Delphi.TUnitName("game")]
+    public class TGame : TMain
+    {
+        public override void Reset(ref TGfx Gfx, ref TSound Snd, ref TControl CID, ref TCounter C)
+        {
+            if (!Inited)
+            {
+                MBbleu = Gfx.LoadMesh(PATH_GFX + "bbleu.x");
+                Mbjaune = Gfx.LoadMesh(PATH_GFX + "bjaune.x");
+                Mbrouge = Gfx.LoadMesh(PATH_GFX + "brouge.x");
+                Mbvert = Gfx.LoadMesh(PATH_GFX + "bvert.x");
+                MCase = Gfx.LoadMesh(PATH_GFX + "case.x");
+                MCBleu = Gfx.LoadMesh(PATH_GFX + "cbleu.x");
+                MCJaune = Gfx.LoadMesh(PATH_GFX + "cjaune.x");
+                MCRouge = Gfx.LoadMesh(PATH_GFX + "crouge.x");
+                MCVert = Gfx.LoadMesh(PATH_GFX + "cvert.x");
+                MFbleu = Gfx.LoadMesh(PATH_GFX + "fbleu.x");
+                MFjaune = Gfx.LoadMesh(PATH_GFX + "fjaune.x");
+                MFrouge = Gfx.LoadMesh(PATH_GFX + "frouge.x");
+                Mfverte = Gfx.LoadMesh(PATH_GFX + "fverte.x");
+                Mmiaouss = Gfx.LoadMesh(PATH_GFX + "miaouss.x");
+                Mmurgame = Gfx.LoadMesh(PATH_GFX + "murgame.x");
+                MMur = Gfx.LoadMesh(PATH_GFX + "mur.x");
+                Mpop = Gfx.LoadMesh(PATH_GFX + "pop.x");
+                Mrattatac = Gfx.LoadMesh(PATH_GFX + "rattatac.x");
+                MSouris = Gfx.LoadMesh(PATH_GFX + "souris.x");
+                MTrou = Gfx.LoadMesh(PATH_GFX + "trou.x");
+                Fond = Gfx.LoadTexture(PATH_GFX + "fond.png");
+                Sprt = new Sprite(Gfx.Dev);
+                CreateLight(ref Gfx);
+                Counter.CreateTimer(ref timer1, 1500, true);
+                Counter.CreateTimer(ref timer2, 40, true);
+                Inited = true;
+            }
+            plateau_de_base(ref plateau);
+            Put(4, 0, t_contenu.ZoneDePop, TDirection.Droite, 0);
+            Put(4, 11, t_contenu.ZoneDePop, TDirection.Gauche, 0);
+            Put(2, 3, t_contenu.Base, TDirection.Haut, 1);
+            Put(2, 8, t_contenu.Base, TDirection.Haut, 2);
+            Put(6, 3, t_contenu.Base, TDirection.Haut, 3);
+            Put(6, 8, t_contenu.Base, TDirection.Haut, 4);
+            Put(0, 5, t_contenu.Trou, TDirection.Haut, 0);
+            Put(8, 6, t_contenu.Trou, TDirection.Haut, 0);
+            init_pop(ref pop_plateau);
+            PosCurseur(ref CBleu, 6.5, 5.5);
+        }
+
+        public override GState Render(ref TGfx Gfx, ref TSound Snd, ref TControl CID, ref TCounter C)
+        {
+            GState Result = Controls(ref Gfx, ref Snd, ref CID, ref C);
+            Counter.Update(true);
+            if (Counter.Timers[timer1].Status)
+                foreach (t_case K in plateau)
+                    if (K.contenu == t_contenu.ZoneDePop)
+                        lets_pop(ref pop_plateau, K);
+            if (Counter.Timers[timer2].Status)
+                MoveMobs(ref plateau, ref pop_plateau, timer2);
+            Sprt.Begin(SpriteFlags.AlphaBlend);
+            Sprt.Draw(Fond, new Vector3(0f, 0f, 0f), (Color4) Color.White);
+            Sprt.End();
+            Matrix[] Turn = { MHaut, Down, MGauche, MDroite };
+            int[] B = { MBbleu, Mbjaune, Mbrouge, Mbvert }, F = { MFbleu, MFjaune, MFrouge, Mfverte };
+            for (int r = 0; r < 9; r++)
+                for (int c = 0; c < 12; c++)
+                {
+                    t_case K = plateau[r, c];
+                    Matrix At = Place(r + 1, c + 1);
+                    Gfx.DrawMesh(MCase, At);
+                    if (K.murhaut) Gfx.DrawMesh(MMur, MHaut * At);
+                    if (K.murbas) Gfx.DrawMesh(MMur, Down * At);
+                    if (K.murgauche) Gfx.DrawMesh(MMur, MGauche * At);
+                    if (K.murdroit) Gfx.DrawMesh(MMur, MDroite * At);
+                    if (K.contenu == t_contenu.ZoneDePop) Gfx.DrawMesh(Mpop, Turn[(int) K.direction] * At);
+                    else if (K.contenu == t_contenu.Base) Gfx.DrawMesh(B[K.joueur - 1], At);
+                    else if (K.contenu == t_contenu.Trou) Gfx.DrawMesh(MTrou, At);
+                    else if (K.contenu != t_contenu.Vide) Gfx.DrawMesh(F[K.joueur - 1], Turn[K.contenu - t_contenu.FHaut] * At);
+                }
+            foreach (TPersonnage P in pop_plateau)
+                if (P.Personnage != TPersonnageList.Empty)
+                    Gfx.DrawMesh(P.Personnage == TPersonnageList.Chat ? Mmiaouss : P.Personnage == TPersonnageList.Souris_50 ? Mrattatac : MSouris,
+                        Turn[(int) P.Dir] * Place(P.Graph.x, P.Graph.y));
+            Gfx.DrawMesh(MCBleu, Place(CBleu.Y, CBleu.X));
+            return Result;
+        }
+
+        static void Put(int Row, int Col, t_contenu Contenu, TDirection Dir, int Joueur)
+        {
+            plateau[Row, Col].contenu = Contenu;
+            plateau[Row, Col].direction = Dir;
+            plateau[Row, Col].joueur = Joueur;
+        }
+
+        // The board in the world: rows go away from the camera, columns to its left, centred on the origin.
+        static Matrix Place(double Row, double Col)
+        {
+            return Matrix.Translation((float) (6.5 - Col), 0f, (float) (5.0 - Row));
+        }
+    }
+}

@@ -59,6 +59,7 @@ namespace main.Units
                         QuitGame(null, null);
                         break;
                 }
+                Gfx.DrawText(FPSText, Counter.FPS.ToString(), FPSPos, Color.White);
                 Gfx.Dev.EndScene();
                 Gfx.Dev.Present();
             }

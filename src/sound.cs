@@ -25,3 +25,36 @@ namespace sound
         }
     }
 }
+namespace sound
+{
+    using SlimDX.DirectSound;
+
+    [Elrevia.Delphi.TUnitName("sound")]
+    public class TSound
+    {
+        public DirectSound Device = new DirectSound();
+        public SecondarySoundBuffer Music;
+
+        // Plays a file of PATH_SND once, or in a loop in place of the looping one.
+        public void Play(string FileName, bool Loop)
+        {
+            SecondarySoundBuffer B = new SecondarySoundBuffer(Device, gametypes.Units.gametypes.PATH_SND + FileName);
+            B.Play(0, Loop ? PlayFlags.Looping : PlayFlags.None);
+            if (Loop)
+            {
+                Stop();
+                Music = B;
+            }
+        }
+
+        public void Stop()
+        {
+            if (Music != null)
+            {
+                Music.Stop();
+                Music.Dispose();
+                Music = null;
+            }
+        }
+    }
+}

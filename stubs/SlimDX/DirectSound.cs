@@ -1,0 +1,23 @@
+// Stand-in for SlimDX.DirectSound (not the real library): a buffer reads its sound file and keeps
+// whether it plays and loops; nothing is heard.
+namespace SlimDX.DirectSound
+{
+	public enum PlayFlags { None = 0, Looping = 1 }
+
+	public class DirectSound : ComObject
+	{
+	}
+
+	public class SecondarySoundBuffer : ComObject
+	{
+		byte[] data;
+
+		public bool Playing { get; private set; }
+		public bool Looping { get; private set; }
+
+		public SecondarySoundBuffer(DirectSound device, string fileName) { data = ReadFile(fileName); }
+
+		public void Play(int priority, PlayFlags flags) { Playing = true; Looping = flags == PlayFlags.Looping; }
+		public void Stop() { Playing = false; }
+	}
+}
