@@ -268,7 +268,7 @@ namespace game
             plateau[Row, Col].joueur = Joueur;
         }
 
-        // The board in the world: rows go away from the camera, columns to its left, centred on the origin.
+        // The board in the world, centred on the origin: row 1 at the back, column 1 on the right (Q moves left).
         static Matrix Place(double Row, double Col)
         {
             return Matrix.Translation((float) (6.5 - Col), 0f, (float) (5.0 - Row));
