@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 dotnet build tests/RRocket.Tests/RRocket.Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp); home=$(mktemp -d)
-HOME=$home timeout 1200 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/RRocket.Tests/bin/Debug/net48/RRocket.Tests.dll -parallel none -noappdomain | tee "$out"
+(cd tests/RRocket.Tests/bin/Debug/net48 && HOME=$home timeout 1200 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" RRocket.Tests.dll -parallel none -noappdomain) | tee "$out"
 code=${PIPESTATUS[0]}
 read -r total failed skipped < <(grep -oE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" | tail -1 | awk -F'[:,] *' '{print $2, $4+$6, $8}')
 rm -rf "$out" "$home"

@@ -58,7 +58,6 @@ namespace SlimDX.Direct3D9
 		public void SetRenderState(RenderState state, int value) { states[state] = value; }
 		public int GetRenderState(RenderState state) { int v; states.TryGetValue(state, out v); return v; }
 		public void SetLight(int index, Light light) { lights[index] = light; }
-		public Light GetLight(int index) { return lights[index]; }
 		public void EnableLight(int index, bool enable) { enabled[index] = enable; }
 		public bool IsLightEnabled(int index) { bool v; enabled.TryGetValue(index, out v); return v; }
 		public void SetTransform(TransformState state, Matrix value) { transforms[state] = value; }

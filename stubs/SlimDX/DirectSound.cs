@@ -1,5 +1,5 @@
 // Stand-in for SlimDX.DirectSound (not the real library): a buffer reads its sound file and keeps
-// whether it plays and loops; nothing is heard.
+// whether it plays; nothing is heard.
 namespace SlimDX.DirectSound
 {
 	public enum PlayFlags { None = 0, Looping = 1 }
@@ -13,11 +13,10 @@ namespace SlimDX.DirectSound
 		byte[] data;
 
 		public bool Playing { get; private set; }
-		public bool Looping { get; private set; }
 
 		public SecondarySoundBuffer(DirectSound device, string fileName) { data = ReadFile(fileName); }
 
-		public void Play(int priority, PlayFlags flags) { Playing = true; Looping = flags == PlayFlags.Looping; }
+		public void Play(int priority, PlayFlags flags) { Playing = true; }
 		public void Stop() { Playing = false; }
 	}
 }

@@ -180,6 +180,54 @@ namespace RRocket.Tests
         }
 
         [Fact]
+        public void FontsAndMeshesGetSuccessiveIndexesAndAMissingMeshFails()
+        {
+            using (Session s = new Session())
+            {
+                int[] got = new int[4];
+                Exception missing = null;
+                s.Ui(() =>
+                {
+                    got[0] = M.Gfx.CreateFont("lucida console", 10, System.Drawing.FontStyle.Bold);
+                    got[1] = M.Gfx.CreateFont("lucida console", 10, System.Drawing.FontStyle.Bold);
+                    got[2] = M.Gfx.LoadMesh(gametypes.Units.gametypes.PATH_GFX + "case.x");
+                    got[3] = M.Gfx.LoadMesh(gametypes.Units.gametypes.PATH_GFX + "case.x");
+                    try { M.Gfx.LoadMesh(gametypes.Units.gametypes.PATH_GFX + "absent.x"); }
+                    catch (Exception e) { missing = e; }
+                });
+                Assert.Equal(got[0] + 1, got[1]);
+                Assert.Equal(got[2] + 1, got[3]);
+                Assert.IsType<FileNotFoundException>(missing);
+                Assert.Equal(got[3] + 1, M.Gfx.Meshes.Count);
+            }
+        }
+
+        private static float EyeDistance(Matrix view)
+        {
+            return (float) Math.Sqrt(view.M41 * view.M41 + view.M42 * view.M42 + view.M43 * view.M43);
+        }
+
+        [Fact]
+        public void TheCameraTurnsAroundTheBoardAndComesNearer()
+        {
+            using (Session s = new Session())
+            {
+                Matrix[] views = new Matrix[3];
+                s.Ui(() =>
+                {
+                    views[0] = M.Gfx.Dev.GetTransform(TransformState.View);
+                    M.Gfx.CameraUpdate(0.5f, 0f, 0f);
+                    views[1] = M.Gfx.Dev.GetTransform(TransformState.View);
+                    M.Gfx.CameraUpdate(0.5f, 0f, 0.2f);
+                    views[2] = M.Gfx.Dev.GetTransform(TransformState.View);
+                });
+                Assert.NotEqual(views[0], views[1]);
+                Assert.Equal(EyeDistance(views[0]), EyeDistance(views[1]), 3);
+                Assert.True(EyeDistance(views[2]) < EyeDistance(views[1]) - 1f);
+            }
+        }
+
+        [Fact]
         public void TheFrameRateIsCounted()
         {
             using (new Session())
