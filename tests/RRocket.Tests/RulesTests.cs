@@ -104,12 +104,12 @@ namespace RRocket.Tests
         {
             TCounter c = new TCounter();
             int auto = 0, held = 0;
-            c.CreateTimer(ref auto, 20, true);
-            c.CreateTimer(ref held, 20, false);
+            c.CreateTimer(ref auto, 300, true);
+            c.CreateTimer(ref held, 300, false);
             Assert.Equal(1, held);
             c.Update(false);
             Assert.False(c.Timers[auto].Status);
-            Thread.Sleep(40);
+            Thread.Sleep(400);
             c.Update(false);
             Assert.True(c.Timers[auto].Status);
             Assert.True(c.Timers[held].Status);
