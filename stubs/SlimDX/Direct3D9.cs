@@ -72,16 +72,12 @@ namespace SlimDX.Direct3D9
 
 	public class Texture : ComObject
 	{
-		byte[] data;
-
-		public static Texture FromFile(Device device, string fileName) { return new Texture { data = ReadFile(fileName) }; }
+		public static Texture FromFile(Device device, string fileName) { ReadFile(fileName); return new Texture(); }
 	}
 
 	public class Mesh : ComObject
 	{
-		byte[] data;
-
-		public static Mesh FromFile(Device device, string fileName) { return new Mesh { data = ReadFile(fileName) }; }
+		public static Mesh FromFile(Device device, string fileName) { ReadFile(fileName); return new Mesh(); }
 
 		// The stand-in does not parse the file: one subset with a white material and no texture.
 		public ExtendedMaterial[] GetMaterials()
@@ -103,9 +99,7 @@ namespace SlimDX.Direct3D9
 
 	public class Font : ComObject
 	{
-		readonly System.Drawing.Font description;
-
-		public Font(Device device, System.Drawing.Font font) { description = font; }
+		public Font(Device device, System.Drawing.Font font) { }
 
 		public void DrawString(Sprite sprite, string text, int x, int y, Color4 color) { }
 	}

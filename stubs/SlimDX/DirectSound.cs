@@ -10,11 +10,9 @@ namespace SlimDX.DirectSound
 
 	public class SecondarySoundBuffer : ComObject
 	{
-		byte[] data;
-
 		public bool Playing { get; private set; }
 
-		public SecondarySoundBuffer(DirectSound device, string fileName) { data = ReadFile(fileName); }
+		public SecondarySoundBuffer(DirectSound device, string fileName) { ReadFile(fileName); }
 
 		public void Play(int priority, PlayFlags flags) { Playing = true; }
 		public void Stop() { Playing = false; }

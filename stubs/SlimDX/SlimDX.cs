@@ -80,11 +80,11 @@ namespace SlimDX
 		public virtual void Dispose() { Disposed = true; }
 
 		// Reads a file the way the game names it: `\` is a folder separator; a missing file throws.
-		internal static byte[] ReadFile(string fileName)
+		internal static void ReadFile(string fileName)
 		{
 			string path = fileName.Replace('\\', Path.DirectorySeparatorChar);
 			if (!File.Exists(path)) throw new FileNotFoundException("File not found: " + fileName, path);
-			return File.ReadAllBytes(path);
+			File.ReadAllBytes(path);
 		}
 	}
 }
