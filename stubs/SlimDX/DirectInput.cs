@@ -1,5 +1,5 @@
 // Stand-in for SlimDX.DirectInput (not the real library): the mouse reads the window system's pointer
-// and buttons through Windows Forms; the wheel is not handed on, so Z stays 0.
+// and buttons through Windows Forms, and the wheel turns that reach the program's windows.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,20 +28,34 @@ namespace SlimDX.DirectInput
 		}
 	}
 
-	public class Device<T> : ComObject where T : MouseState, new()
+	public class Device<T> : ComObject, IMessageFilter where T : MouseState, new()
 	{
 		Point last;
+		int wheel;
 
 		public Device(Guid subsystem) { }
 
-		public void Acquire() { last = Cursor.Position; }
+		public void Acquire()
+		{
+			last = Cursor.Position;
+			Application.AddMessageFilter(this);
+		}
 
-		// The pointer's movement since the last call, and the buttons held now.
+		// WM_MOUSEWHEEL: the turn is in the high word, 120 a notch, positive away from the user.
+		public bool PreFilterMessage(ref Message m)
+		{
+			if (m.Msg == 0x020A)
+				wheel += (short) ((long) m.WParam >> 16);
+			return false;
+		}
+
+		// The pointer's movement and the wheel's turn since the last call, and the buttons held now.
 		public T GetCurrentState()
 		{
 			Point p = Cursor.Position;
-			T state = new T { X = p.X - last.X, Y = p.Y - last.Y, Buttons = Control.MouseButtons };
+			T state = new T { X = p.X - last.X, Y = p.Y - last.Y, Z = wheel, Buttons = Control.MouseButtons };
 			last = p;
+			wheel = 0;
 			return state;
 		}
 	}

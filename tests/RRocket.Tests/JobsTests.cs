@@ -153,6 +153,15 @@ namespace RRocket.Tests
                 Thread.Sleep(100);
                 Session.Xdotool("mouseup 3");
                 Assert.NotEqual(before, M.Gfx.Dev.GetTransform(TransformState.View));
+                // The wheel turned forward brings the eye nearer the board's centre.
+                Func<double> distance = () =>
+                {
+                    Matrix v = M.Gfx.Dev.GetTransform(TransformState.View);
+                    return Math.Sqrt(v.M41 * v.M41 + v.M42 * v.M42 + v.M43 * v.M43);
+                };
+                double far = distance();
+                Session.Xdotool("click 4");
+                Session.Until(() => distance() < far - 0.1);
             }
         }
 
