@@ -154,14 +154,9 @@ namespace RRocket.Tests
                 Session.Xdotool("mouseup 3");
                 Assert.NotEqual(before, M.Gfx.Dev.GetTransform(TransformState.View));
                 // The wheel turned forward brings the eye nearer the board's centre.
-                Func<double> distance = () =>
-                {
-                    Matrix v = M.Gfx.Dev.GetTransform(TransformState.View);
-                    return Math.Sqrt(v.M41 * v.M41 + v.M42 * v.M42 + v.M43 * v.M43);
-                };
-                double far = distance();
+                float far = EyeDistance(M.Gfx.Dev.GetTransform(TransformState.View));
                 Session.Xdotool("click 4");
-                Session.Until(() => distance() < far - 0.1);
+                Session.Until(() => EyeDistance(M.Gfx.Dev.GetTransform(TransformState.View)) < far - 0.1);
             }
         }
 
