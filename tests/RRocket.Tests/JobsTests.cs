@@ -116,7 +116,7 @@ namespace RRocket.Tests
                 s.ClickMenu(true);
                 Session.Until(() => Mobs() > 0);
                 TPersonnage mob = G.pop_plateau[0];
-                Assert.Equal(t_contenu.ZoneDePop, G.plateau[mob.Pos.x - 1, mob.Pos.y - 1].contenu);
+                Assert.Equal(t_contenu.ZoneDePop, G.plateau[(int) Math.Round(mob.Graph.x) - 1, (int) Math.Round(mob.Graph.y) - 1].contenu);
                 Session.Until(() => G.pop_plateau[0].Graph.y != mob.Graph.y || G.pop_plateau[0].Personnage == TPersonnageList.Empty);
             }
         }
