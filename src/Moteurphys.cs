@@ -177,6 +177,10 @@ namespace Moteurphys
                         break;
                     }
                 }
+                if (a > 350)
+                {
+                    return;
+                }
 
                 /* pick a random personnage */
                 rnd = 0;

@@ -33,9 +33,9 @@ namespace sound
     public class TSound
     {
         public DirectSound Device = new DirectSound();
-        public SecondarySoundBuffer Music;
+        public SecondarySoundBuffer Music, Effect;
 
-        // Plays a file of PATH_SND once, or in a loop in place of the looping one.
+        // Plays a file of PATH_SND once, in place of the last one played once, or in a loop in place of the looping one.
         public void Play(string FileName, bool Loop)
         {
             SecondarySoundBuffer B = new SecondarySoundBuffer(Device, gametypes.Units.gametypes.PATH_SND + FileName);
@@ -44,6 +44,14 @@ namespace sound
             {
                 Stop();
                 Music = B;
+            }
+            else
+            {
+                if (Effect != null)
+                {
+                    Effect.Dispose();
+                }
+                Effect = B;
             }
         }
 

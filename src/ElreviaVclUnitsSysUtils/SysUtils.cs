@@ -924,13 +924,13 @@ namespace Elrevia.Vcl.Units
 				result = Elrevia.Vcl.Units.SysUtils.Format("%s %s-", new object[]{CurrSymbol, Value});
 				break;
 			case 12:
-				result = Elrevia.Vcl.Units.SysUtils.Format("%s %s", new object[]{CurrSymbol, Value});
+				result = Elrevia.Vcl.Units.SysUtils.Format("%s -%s", new object[]{CurrSymbol, Value});
 				break;
 			case 13:
-				result = Elrevia.Vcl.Units.SysUtils.Format("%s -%s", new object[]{Value, CurrSymbol});
+				result = Elrevia.Vcl.Units.SysUtils.Format("%s- %s", new object[]{Value, CurrSymbol});
 				break;
 			case 14:
-				result = Elrevia.Vcl.Units.SysUtils.Format("(%s- %s)", new object[]{CurrSymbol, Value});
+				result = Elrevia.Vcl.Units.SysUtils.Format("(%s -%s)", new object[]{CurrSymbol, Value});
 				break;
 			case 15:
 				result = Elrevia.Vcl.Units.SysUtils.Format("(%s %s)", new object[]{Value, CurrSymbol});
@@ -1177,6 +1177,7 @@ namespace Elrevia.Vcl.Units
 				int CurPos;
 				int AmRangeStart;
 				int AmRangeEnd;
+				char LastToken = ' ';
 				System.Globalization.DateTimeFormatInfo Info = System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat;
 				System.Text.StringBuilder Buffer = new System.Text.StringBuilder(LLength);
 				CurPos = 1;
@@ -1276,7 +1277,11 @@ namespace Elrevia.Vcl.Units
 							break;
 						case 'M':
 						case 'm':
-							CurPos = Elrevia.Vcl.Units.SysUtils.AddStringToFormat(Buffer, CurPos, "M");
+							string LMonth = LastToken == 'H' ? "m" : "M";
+							while (CurPos <= LLength && (Format[CurPos - 1] == 'm' || Format[CurPos - 1] == 'M'))
+							{
+								CurPos = Elrevia.Vcl.Units.SysUtils.AddStringToFormat(Buffer, CurPos, LMonth);
+							}
 							break;
 						case 'N':
 						case 'n':
@@ -1329,6 +1334,10 @@ namespace Elrevia.Vcl.Units
 						default:
 							CurPos = Elrevia.Vcl.Units.SysUtils.AddStringToFormat(Buffer, CurPos, Elrevia.Delphi.Units.System.CharToString(C));
 							break;
+						}
+						if (Elrevia.Delphi.Units.System.UpCase(C) >= 'A' && Elrevia.Delphi.Units.System.UpCase(C) <= 'Z')
+						{
+							LastToken = Elrevia.Delphi.Units.System.UpCase(C);
 						}
 					}
 					while (CurPos <= LLength);

@@ -82,6 +82,10 @@ namespace RRocket.Tests
                 s.Click();
                 Session.Until(() => M.Active == M.Game);
                 Assert.Null(M.Snd.Music);
+                // The next sound played once frees the click's buffer.
+                SlimDX.DirectSound.SecondarySoundBuffer click = M.Snd.Effect;
+                s.Ui(() => M.Snd.Play(gametypes.Units.gametypes.MENU_CLICK, false));
+                Assert.True(click.Disposed && !M.Snd.Effect.Disposed);
             }
         }
 

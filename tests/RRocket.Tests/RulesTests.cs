@@ -97,6 +97,10 @@ namespace RRocket.Tests
             Assert.Equal(4, pop[0].Pos.x);
             Assert.Equal(TDirection.Gauche, pop[0].Dir);
             Assert.Equal(TPersonnageList.Empty, pop[1].Personnage);
+            // A full board takes no more mobs.
+            for (int i = 1; i < 350; i++) Place(i, TPersonnageList.Chat, 1, 1, TDirection.Haut);
+            Phys.lets_pop(ref pop, plateau[3, 3]);
+            Assert.Equal(TPersonnageList.Chat, pop[349].Personnage);
         }
 
         [Fact]

@@ -96,6 +96,26 @@ namespace RRocket.Tests
         }
 
         [Fact]
+        public void AnMAfterAnHourIsTheMinutes()
+        {
+            string text = null;
+            Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref text, "hh:mm d/m", TDateTime.EncodeDateTime(2026, 3, 4, 5, 42, 0, 0), System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal("05:42 4/3", text);
+        }
+
+        [Theory]
+        [InlineData(12, "$ -1.50")]
+        [InlineData(13, "1.50- $")]
+        [InlineData(14, "($ -1.50)")]
+        public void ANegativeCurrencyKeepsItsSignInEachPattern(int pattern, string expected)
+        {
+            System.Globalization.NumberFormatInfo format = (System.Globalization.NumberFormatInfo) System.Globalization.NumberFormatInfo.InvariantInfo.Clone();
+            format.CurrencySymbol = "$";
+            format.CurrencyNegativePattern = pattern;
+            Assert.Equal(expected, Elrevia.Vcl.Units.SysUtils.CurrToStrF((Currency)(-1.5), TFloatFormat.ffCurrency, 2, format));
+        }
+
+        [Fact]
         public void VariantShiftsAreLogicalWithTheCountTakenModuloTheWidth()
         {
             Assert.Equal(2, Op("op_LeftShift", 1, 33));
