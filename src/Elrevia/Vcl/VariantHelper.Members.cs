@@ -6,7 +6,7 @@ using Elrevia.Delphi;
 namespace Elrevia.Vcl
 {
 	// Settings, type resolution, conversions and the per-type operator helpers of VariantHelper (Delphi's Variants unit).
-	// The settings get their Delphi defaults in the static constructor (Elrevia.Vcl.Units.Variants.cs).
+	// The settings get their Delphi defaults in the static constructor (VariantHelper.Conversions.cs).
 	public partial class VariantHelper
 	{
 		public static bool NullStrictOperations, NullStrictConvert;

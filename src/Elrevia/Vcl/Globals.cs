@@ -782,61 +782,6 @@ namespace Elrevia.Vcl
     }
     public delegate void TWriterProc(TWriter Writer);
 }
-namespace gametypes
-{
-    public enum GState : byte
-    {
-        /// <summary>
-        /// Ne change pas l'état. <br />
-        /// </summary>
-        SSame = 0,
-        SMenu = 1,
-        /// <summary>
-        /// Le jeu joue. <br />
-        /// </summary>
-        SGame = 2,
-        SStop = 3,
-        /// <summary>
-        /// Problème. <br />
-        /// </summary>
-        SErr = 4
-    }
-    public enum TDirection : byte
-    {
-        Haut = 0,
-        Bas = 1,
-        Gauche = 2,
-        Droite = 3
-    }
-    public enum TPersonnageList : byte
-    {
-        /// <summary>
-        /// Souris. <br />
-        /// </summary>
-        Souris = 0,
-        /// <summary>
-        /// Chat. <br />
-        /// </summary>
-        Chat = 1,
-        /// <summary>
-        /// Souris_b. <br />
-        /// </summary>
-        Souris_b = 2,
-        Souris_50 = 3,
-        Empty = 4
-    }
-    public enum t_contenu : byte
-    {
-        ZoneDePop = 0,
-        Base = 1,
-        Trou = 2,
-        FHaut = 3,
-        FBas = 4,
-        FGauche = 5,
-        FDroite = 6,
-        Vide = 7
-    }
-}
 namespace Elrevia.Vcl
 {
     /// <summary>

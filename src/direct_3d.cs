@@ -33,7 +33,10 @@ namespace direct_3d
 }
 namespace direct_3d
 {
+    using System;
+    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Elrevia.Delphi;
     using SlimDX.Direct3D9;
 
     // The vertex format of the game's vertex records (D3DFVF_XYZ | D3DFVF_DIFFUSE).
@@ -55,6 +58,44 @@ namespace direct_3d
             P.BackBufferHeight = Config.ResolutionHeight;
             P.Windowed = !Config.FullScreen;
             return new Device(D3d, 0, DeviceType.Hardware, Fen.Handle, CreateFlags.HardwareVertexProcessing, P);
+        }
+    }
+
+    [TUnitName("direct_3d")]
+    public class Direct3DForm : Form
+    {
+        [CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class Direct3DFormFactory : ClassReference
+        {
+            public static Direct3DForm.Direct3DFormFactory Instance;
+            
+            public virtual object Create()
+            {
+                object _result = new Direct3DForm();
+                return _result;
+            }
+
+            public Direct3DFormFactory()
+            {
+                FInstanceTypeHandle = typeof(Direct3DForm).TypeHandle;
+            }
+            static Direct3DFormFactory()
+            {
+                Direct3DForm.Direct3DFormFactory.Instance = new Direct3DForm.Direct3DFormFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(Direct3DForm).TypeHandle);
+            }
+        }
+
+        public Direct3DForm()
+        {
+            Application.EnableVisualStyles();
+            SetStyle(ControlStyles.Opaque | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        static Direct3DForm()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Units.direct_3d).TypeHandle);
         }
     }
 }

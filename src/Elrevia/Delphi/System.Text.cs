@@ -7,47 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 
-namespace direct_3d
-{
-	[TUnitName("direct_3d")]
-	public class Direct3DForm : Form
-	{
-		[CLSCompliant(false)]
-		[System.Runtime.InteropServices.ComVisible(false)]
-		public class Direct3DFormFactory : ClassReference
-		{
-			public static Direct3DForm.Direct3DFormFactory Instance;
-			
-			public virtual object Create()
-			{
-				object _result = new Direct3DForm();
-				return _result;
-			}
-
-			public Direct3DFormFactory()
-			{
-				FInstanceTypeHandle = typeof(Direct3DForm).TypeHandle;
-			}
-			static Direct3DFormFactory()
-			{
-				Direct3DForm.Direct3DFormFactory.Instance = new Direct3DForm.Direct3DFormFactory();
-				RuntimeHelpers.RunClassConstructor(typeof(Direct3DForm).TypeHandle);
-			}
-		}
-
-		public Direct3DForm()
-		{
-			Application.EnableVisualStyles();
-			SetStyle(ControlStyles.Opaque | ControlStyles.AllPaintingInWmPaint, true);
-		}
-
-		static Direct3DForm()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(Units.direct_3d).TypeHandle);
-		}
-	}
-}
-
 namespace Elrevia.Delphi
 {
 	[TUnitName("Elrevia.Delphi.System")]
