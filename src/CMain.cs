@@ -58,8 +58,7 @@ namespace CMain
         
         public virtual GState Render(ref gfx.TGfx Gfx, ref sound.TSound Snd, ref input.TControl CID, ref counter.TCounter C)
         {
-            GState Result = GState.SErr;
-            return Result;
+            return GState.SErr;
         }
         
         public virtual void Reset(ref gfx.TGfx Gfx, ref sound.TSound Snd, ref input.TControl CID, ref counter.TCounter C)

@@ -38,10 +38,10 @@ namespace Moteurphys
                         }
 
                         //si le personnage n'est pas au centre d'une case
-                        if ((double)pop_plateau[a - 1].Graph.x >= pop_plateau[a - 1].Pos.x + 0.2 ||
-                            (double)pop_plateau[a - 1].Graph.x <= pop_plateau[a - 1].Pos.x - 0.2 ||
-                            (double)pop_plateau[a - 1].Graph.y >= pop_plateau[a - 1].Pos.y + 0.2 ||
-                            (double)pop_plateau[a - 1].Graph.y <= pop_plateau[a - 1].Pos.y - 0.2)
+                        if (pop_plateau[a - 1].Graph.x >= pop_plateau[a - 1].Pos.x + 0.2 ||
+                            pop_plateau[a - 1].Graph.x <= pop_plateau[a - 1].Pos.x - 0.2 ||
+                            pop_plateau[a - 1].Graph.y >= pop_plateau[a - 1].Pos.y + 0.2 ||
+                            pop_plateau[a - 1].Graph.y <= pop_plateau[a - 1].Pos.y - 0.2)
                         {
                             //on bouge les personnage avec la vitesse associé a leur position
                             if (pop_plateau[a - 1].Dir == TDirection.Bas)
@@ -61,10 +61,10 @@ namespace Moteurphys
                                 pop_plateau[a - 1].Graph.y = pop_plateau[a - 1].Graph.y + 0.1 * speed;
                             }
                         }
-                        else if ((double)pop_plateau[a - 1].Graph.x < pop_plateau[a - 1].Pos.x + 0.2 &&
-                                 (double)pop_plateau[a - 1].Graph.x > pop_plateau[a - 1].Pos.x - 0.2 &&
-                                 (double)pop_plateau[a - 1].Graph.y < pop_plateau[a - 1].Pos.y + 0.2 &&
-                                 (double)pop_plateau[a - 1].Graph.y > pop_plateau[a - 1].Pos.y - 0.2)
+                        else if (pop_plateau[a - 1].Graph.x < pop_plateau[a - 1].Pos.x + 0.2 &&
+                                 pop_plateau[a - 1].Graph.x > pop_plateau[a - 1].Pos.x - 0.2 &&
+                                 pop_plateau[a - 1].Graph.y < pop_plateau[a - 1].Pos.y + 0.2 &&
+                                 pop_plateau[a - 1].Graph.y > pop_plateau[a - 1].Pos.y - 0.2)
                         {
                             //quand il rentre dans une nouvelle case
                             //recentrage de position graph sur position
@@ -298,10 +298,10 @@ namespace Moteurphys
                 {
                     if (population[a - 1].Personnage != TPersonnageList.Empty &&
                         population[a - 1].Personnage != TPersonnageList.Chat &&
-                        (double)population[a - 1].Graph.y < cat.Graph.y + 0.2 &&
-                        (double)population[a - 1].Graph.y > cat.Graph.y - 0.2 &&
-                        (double)population[a - 1].Graph.x < cat.Graph.x + 0.2 &&
-                        (double)population[a - 1].Graph.x > cat.Graph.x - 0.2)
+                        population[a - 1].Graph.y < cat.Graph.y + 0.2 &&
+                        population[a - 1].Graph.y > cat.Graph.y - 0.2 &&
+                        population[a - 1].Graph.x < cat.Graph.x + 0.2 &&
+                        population[a - 1].Graph.x > cat.Graph.x - 0.2)
                     {
                         population[a - 1].Personnage = TPersonnageList.Empty;
                     }

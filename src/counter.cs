@@ -37,12 +37,12 @@ namespace counter
 		private int Frames;
 		private int Second = System.Environment.TickCount;
 
-		public void CreateTimer(ref int t, int ms, bool b)
+		public void CreateTimer(ref int t, int ms, bool Auto)
 		{
 			t = Timers.Length;
 			System.Array.Resize(ref Timers, t + 1);
 			Timers[t].Interval = ms;
-			Timers[t].Auto = b;
+			Timers[t].Auto = Auto;
 			Reset(t);
 		}
 
@@ -52,10 +52,10 @@ namespace counter
 			Timers[t].Start = System.Environment.TickCount;
 		}
 
-		public void Update(bool b)
+		public void Update(bool Frame)
 		{
 			int Now = System.Environment.TickCount;
-			if (b) Frames++;
+			if (Frame) Frames++;
 			if (Now - Second >= 1000)
 			{
 				FPS = Frames;

@@ -61,8 +61,7 @@ namespace game.Units
         public static GState Controls(ref TGfx Gfx, ref TSound Snd, ref TControl CID,
             ref TCounter Counter)
         {
-            GState result;
-            result = gametypes.GState.SSame;
+            GState result = GState.SSame;
             CID.Mouse.UpdateState();
             if (CID.Mouse.State.IsPressed(1))
             {
@@ -74,7 +73,7 @@ namespace game.Units
             UpdateCurseur(ref CBleu, ref CID, 1);
             if (CID.Keyboard.Touched(Keys.Escape))
             {
-                result = gametypes.GState.SMenu;
+                result = GState.SMenu;
             }
             if (CID.Keyboard.Touched(Keys.L))
             {
@@ -141,26 +140,20 @@ namespace game.Units
             }
         }
 
-        public static unsafe void CreateLight(ref TGfx Gfx)
+        public static void CreateLight(ref TGfx Gfx)
         {
             Soleil = Gfx.CreateLight();
-            fixed (Light* ptr = &Gfx.Lights[Soleil])
-            {
-                (*ptr).Type = LightType.Directional;
-                (*ptr).Direction = new Vector3(0f, -1f, 0f);
-                (*ptr).Diffuse = (Color4) Color.Gray;
-            }
+            Gfx.Lights[Soleil].Type = LightType.Directional;
+            Gfx.Lights[Soleil].Direction = new Vector3(0f, -1f, 0f);
+            Gfx.Lights[Soleil].Diffuse = (Color4) Color.Gray;
             Gfx.UpdateLight(Soleil);
             Gfx.SwitchLight(Soleil);
             Lampe = Gfx.CreateLight();
-            fixed (Light* ptr2 = &Gfx.Lights[Lampe])
-            {
-                (*ptr2).Type = LightType.Spot;
-                (*ptr2).Direction = new Vector3(-1f, -1f, -1f);
-                (*ptr2).Diffuse = (Color4) Color.Orange;
-                (*ptr2).Specular = (Color4) Color.Green;
-                (*ptr2).Position = new Vector3(3f, 3f, 3f);
-            }
+            Gfx.Lights[Lampe].Type = LightType.Spot;
+            Gfx.Lights[Lampe].Direction = new Vector3(-1f, -1f, -1f);
+            Gfx.Lights[Lampe].Diffuse = (Color4) Color.Orange;
+            Gfx.Lights[Lampe].Specular = (Color4) Color.Green;
+            Gfx.Lights[Lampe].Position = new Vector3(3f, 3f, 3f);
             Gfx.UpdateLight(Lampe);
             Gfx.SwitchLight(Lampe);
         }
@@ -236,7 +229,7 @@ namespace game
             Sprt.Begin(SpriteFlags.AlphaBlend);
             Sprt.Draw(Fond, new Vector3(0f, 0f, 0f), (Color4) Color.White);
             Sprt.End();
-            Matrix[] Turn = { MHaut, Down, MGauche, MDroite };
+            Matrix[] Turn = { MHaut, MBas, MGauche, MDroite };
             int[] B = { MBbleu, Mbjaune, Mbrouge, Mbvert }, F = { MFbleu, MFjaune, MFrouge, Mfverte };
             for (int r = 0; r < 9; r++)
                 for (int c = 0; c < 12; c++)
@@ -245,7 +238,7 @@ namespace game
                     Matrix At = Place(r + 1, c + 1);
                     Gfx.DrawMesh(MCase, At);
                     if (K.murhaut) Gfx.DrawMesh(MMur, MHaut * At);
-                    if (K.murbas) Gfx.DrawMesh(MMur, Down * At);
+                    if (K.murbas) Gfx.DrawMesh(MMur, MBas * At);
                     if (K.murgauche) Gfx.DrawMesh(MMur, MGauche * At);
                     if (K.murdroit) Gfx.DrawMesh(MMur, MDroite * At);
                     if (K.contenu == t_contenu.ZoneDePop) Gfx.DrawMesh(Mpop, Turn[(int) K.direction] * At);

@@ -32,7 +32,7 @@ namespace gametypes.Units
 			MHaut = MID;
 			MGauche = SlimDX.Matrix.RotationY((float)(Math.PI / 2));
 			MDroite = SlimDX.Matrix.RotationY((float)(-Math.PI / 2));
-			Down = SlimDX.Matrix.RotationY((float)Math.PI);
+			MBas = SlimDX.Matrix.RotationY((float)Math.PI);
 		}
 		
 		#region Fields
@@ -141,7 +141,7 @@ namespace gametypes.Units
 		
 		
 		
-		public static SlimDX.Matrix Down;
+		public static SlimDX.Matrix MBas;
 		#endregion
 	}
 }

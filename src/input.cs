@@ -64,7 +64,7 @@ namespace input
         
         public void KeyDown(object sender, KeyEventArgs e)
         {
-            if ((PressedKeys.IndexOf(e.KeyCode) == -1))
+            if (PressedKeys.IndexOf(e.KeyCode) == -1)
             {
                 PressedKeys.Add(e.KeyCode);
             }
@@ -72,7 +72,7 @@ namespace input
         
         public void KeyUp(object sender, KeyEventArgs e)
         {
-            if ((PressedKeys.IndexOf(e.KeyCode) > -1))
+            if (PressedKeys.IndexOf(e.KeyCode) > -1)
             {
                 PressedKeys.Remove(e.KeyCode);
             }
@@ -80,15 +80,12 @@ namespace input
         
         public bool IsPressed(Keys touche)
         {
-            bool Result; Result = (PressedKeys.IndexOf(touche) > -1);
-            
-            return Result;
+            return PressedKeys.IndexOf(touche) > -1;
         }
         
         public bool Touched(Keys touche)
         {
-            bool Result; Result = (PressedKeys.IndexOf(touche) > -1);
-            
+            bool Result = PressedKeys.IndexOf(touche) > -1;
             if (Result)
             {
                 PressedKeys.Remove(touche);

@@ -20,38 +20,20 @@ namespace menu.Units
         public static bool CheckPos(ref TGfx Gfx, ref TControl CID, double XMin, double XMax, double YMin,
             double YMax)
         {
-            bool result;
-            if (Gfx.Fen.Focused && Control.MousePosition.X - Gfx.Fen.PointToScreen(new Point(0, 0)).X > XMin &&
+            return Gfx.Fen.Focused && Control.MousePosition.X - Gfx.Fen.PointToScreen(new Point(0, 0)).X > XMin &&
                 Control.MousePosition.X - Gfx.Fen.PointToScreen(new Point(0, 0)).X < XMax &&
                 Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y > YMin &&
-                Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y < YMax)
-            {
-                result = true;
-            }
-            else
-            {
-                result = false;
-            }
-            return result;
+                Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y < YMax;
         }
 
         public static bool CheckClick(ref TGfx Gfx, ref TControl CID, double XMin, double XMax, double YMin,
             double YMax)
         {
-            bool result;
-            if (Gfx.Fen.Focused && CID.Mouse.State.IsPressed(0) &&
+            return Gfx.Fen.Focused && CID.Mouse.State.IsPressed(0) &&
                 Control.MousePosition.X - Gfx.Fen.PointToScreen(new Point(0, 0)).X > XMin &&
                 Control.MousePosition.X - Gfx.Fen.PointToScreen(new Point(0, 0)).X < XMax &&
                 Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y > YMin &&
-                Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y < YMax)
-            {
-                result = true;
-            }
-            else
-            {
-                result = false;
-            }
-            return result;
+                Control.MousePosition.Y - Gfx.Fen.PointToScreen(new Point(0, 0)).Y < YMax;
         }
 
     }
