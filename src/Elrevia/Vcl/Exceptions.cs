@@ -32,7 +32,7 @@ namespace Elrevia.Vcl
 		public static Exception CreateFmt(ClassReference Self, string Msg, params object[] Args) { return ExceptionHelper.CreateFmt(Self, Msg, Args); }
 		public class ErrorKind : ClassReference
 		{
-			public static readonly ErrorKind qp = new ErrorKind();
+			public static readonly ErrorKind Instance = new ErrorKind();
 			public ErrorKind() { FInstanceTypeHandle = typeof(EOSError).TypeHandle; }
 		}
 	}
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl
 		public static Exception CreateFmt(ClassReference Self, string Msg, params object[] Args) { return ExceptionHelper.CreateFmt(Self, Msg, Args); }
 		public class ExceptionKind : ClassReference
 		{
-			public static readonly ExceptionKind ti = new ExceptionKind();
+			public static readonly ExceptionKind Instance = new ExceptionKind();
 			public ExceptionKind() { FInstanceTypeHandle = typeof(ERegistryException).TypeHandle; }
 		}
 	}
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl
 		public EVariantTypeCastError(string m) : base(m) { }
 		public class TypeCastKind : ClassReference
 		{
-			public static readonly TypeCastKind create = new TypeCastKind();
+			public static readonly TypeCastKind Instance = new TypeCastKind();
 			public TypeCastKind() { FInstanceTypeHandle = typeof(EVariantTypeCastError).TypeHandle; }
 		}
 	}
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl
 		public EVariantTypeCastOverflowError(string m) : base(m) { }
 		public class TypeCastOverflowKind : ClassReference
 		{
-			public static readonly TypeCastOverflowKind create = new TypeCastOverflowKind();
+			public static readonly TypeCastOverflowKind Instance = new TypeCastOverflowKind();
 			public TypeCastOverflowKind() { FInstanceTypeHandle = typeof(EVariantTypeCastOverflowError).TypeHandle; }
 		}
 	}
@@ -173,7 +173,7 @@ namespace Elrevia.Vcl
 		public EVariantTypeNullCastError(string m) : base(m) { }
 		public class TypeNullCastKind : ClassReference
 		{
-			public static readonly TypeNullCastKind create = new TypeNullCastKind();
+			public static readonly TypeNullCastKind Instance = new TypeNullCastKind();
 			public TypeNullCastKind() { FInstanceTypeHandle = typeof(EVariantTypeNullCastError).TypeHandle; }
 		}
 	}
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl
 		public EVariantInvalidInvokeError(string m) : base(m) { }
 		public class InvokeErrorKind : ClassReference
 		{
-			public static readonly InvokeErrorKind create = new InvokeErrorKind();
+			public static readonly InvokeErrorKind Instance = new InvokeErrorKind();
 			public InvokeErrorKind() { FInstanceTypeHandle = typeof(EVariantInvalidInvokeError).TypeHandle; }
 		}
 	}
@@ -195,7 +195,7 @@ namespace Elrevia.Vcl
 		public EVariantInvalidVarTypeError(string m) : base(m) { }
 		public class InvalidVarTypeKind : ClassReference
 		{
-			public static readonly InvalidVarTypeKind create = new InvalidVarTypeKind();
+			public static readonly InvalidVarTypeKind Instance = new InvalidVarTypeKind();
 			public InvalidVarTypeKind() { FInstanceTypeHandle = typeof(EVariantInvalidVarTypeError).TypeHandle; }
 		}
 	}
@@ -206,7 +206,7 @@ namespace Elrevia.Vcl
 		public EVariantArrayInvalidDim(string m) : base(m) { }
 		public class ArrayInvalidDimKind : ClassReference
 		{
-			public static readonly ArrayInvalidDimKind create = new ArrayInvalidDimKind();
+			public static readonly ArrayInvalidDimKind Instance = new ArrayInvalidDimKind();
 			public ArrayInvalidDimKind() { FInstanceTypeHandle = typeof(EVariantArrayInvalidDim).TypeHandle; }
 		}
 	}

@@ -63,7 +63,7 @@ namespace Elrevia.Vcl {
  			int Result;
  			uint DataType=0;
  			if (Windows.RegQueryValueEx(CurrentKey, Name, IntPtr.Zero, out DataType, Buffer, ref BufSize)!=0/*ERROR_SUCCESS*/) {
- 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.ti, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegGetDataFailed"),new object[] { Name });
+ 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegGetDataFailed"),new object[] { Name });
  			};
  			Result = (int)BufSize;
  			RegData = Elrevia.Vcl.Units.Registry.DataTypeToRegData((int)DataType);
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl {
  			int DataType;
  			DataType = Elrevia.Vcl.Units.Registry.RegDataToDataType(RegData);
  			if (Windows.RegSetValueEx(CurrentKey, Name, 0, (uint)DataType, Buffer, (uint)BufSize)!=0/*ERROR_SUCCESS*/) {
- 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.ti, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegSetDataFailed"),new object[] { Name });
+ 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegSetDataFailed"),new object[] { Name });
  			};
  		}
 
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl {
  				Windows.RegCloseKey(TempKey);
  				Result = true;
  			} else {
- 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.ti, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegCreateFailed"),new object[] { Key });
+ 				throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SRegCreateFailed"),new object[] { Key });
  			};
  			return Result;
  		}

@@ -21,14 +21,14 @@ namespace Elrevia.Vcl
 		
 		public static void VarInvalidInvokeError([In] System.String AMethod, [In] System.Int32 ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[]{AMethod, VarTypeAsText(ASourceType)});
+			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[]{AMethod, VarTypeAsText(ASourceType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static void VarInvalidInvokeError([In] System.String AMethod, [In] System.Int32 ASourceType, [In] System.Int32 ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[]{AMethod, VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
+			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[]{AMethod, VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
 		
 		public static void VarInvalidVarTypeError([In] System.Int32 ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantInvalidVarTypeError.InvalidVarTypeKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidVarType"), new object[]{ASourceType});
+			throw EVariantError.CreateFmt(EVariantInvalidVarTypeError.InvalidVarTypeKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidVarType"), new object[]{ASourceType});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -56,35 +56,35 @@ namespace Elrevia.Vcl
 		
 		public static void VarTypeCastError([In] System.Int32 ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[]{VarTypeAsText(ASourceType)});
+			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[]{VarTypeAsText(ASourceType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static void VarTypeCastError([In] System.Int32 ASourceType, [In] System.Int32 ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
+			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static void VarTypeNullCastError([In] System.Int32 ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeNullCastError.TypeNullCastKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(VtNull)});
+			throw EVariantError.CreateFmt(EVariantTypeNullCastError.TypeNullCastKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(VtNull)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static void VarTypeCastOverflowError([In] System.Int32 ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.TypeCastOverflowKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[]{VarTypeAsText(ASourceType)});
+			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.TypeCastOverflowKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[]{VarTypeAsText(ASourceType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static void VarTypeCastOverflowError([In] System.Int32 ASourceType, [In] System.Int32 ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.TypeCastOverflowKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
+			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.TypeCastOverflowKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[]{VarTypeAsText(ASourceType), VarTypeAsText(ADestType)});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -119,7 +119,7 @@ namespace Elrevia.Vcl
 		
 		public static void VarArrayInvalidDimError(System.Int32 Dim)
 		{
-			throw EVariantError.CreateFmt(EVariantArrayInvalidDim.ArrayInvalidDimKind.create, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[]{Dim});
+			throw EVariantError.CreateFmt(EVariantArrayInvalidDim.ArrayInvalidDimKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[]{Dim});
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]

@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Units
 
 		internal static void ReadError([In] string Name)
 		{
-			throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.ti,
+			throw ERegistryException.CreateFmt(ERegistryException.ExceptionKind.Instance,
 				DelphiSystem.GetResourceString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidRegType"), new object[] {Name});
 		}
 

@@ -1538,7 +1538,7 @@ namespace Elrevia.Vcl.Units
 			Elrevia.Vcl.EOSError Error;
 			if (LastError != 0)
 			{
-				Error = Elrevia.Vcl.EOSError.CreateFmt(Elrevia.Vcl.EOSError.ErrorKind.qp, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SOSError"), new object[]{LastError, Elrevia.Vcl.Units.SysUtils.SysErrorMessage(LastError)}) as Elrevia.Vcl.EOSError;
+				Error = Elrevia.Vcl.EOSError.CreateFmt(Elrevia.Vcl.EOSError.ErrorKind.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SOSError"), new object[]{LastError, Elrevia.Vcl.Units.SysUtils.SysErrorMessage(LastError)}) as Elrevia.Vcl.EOSError;
 			}
 			else
 			{
