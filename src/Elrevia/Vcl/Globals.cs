@@ -800,7 +800,7 @@ namespace Elrevia.Vcl
             }
             static ComponentSiteClass()
             {
-                rb = new TComponentSite.ComponentSiteClass();
+                Instance = new TComponentSite.ComponentSiteClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComponentSite).TypeHandle);
             }
             public virtual object CreateInstance(Component AInstance, Component AOwner) { object a = new TComponentSite(AInstance, AOwner); return a; }

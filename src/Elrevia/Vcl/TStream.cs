@@ -1824,7 +1824,7 @@ namespace Elrevia.Vcl
         [CLSCompliant(false)]
         public class StreamClassInfo : ClassReference
         {
-            public static TStream.StreamClassInfo SharedInstance;
+            public static TStream.StreamClassInfo Instance;
             
             public StreamClassInfo()
             {
@@ -1833,7 +1833,7 @@ namespace Elrevia.Vcl
             
             static StreamClassInfo()
             {
-                SharedInstance = new TStream.StreamClassInfo();
+                Instance = new TStream.StreamClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TStream).TypeHandle);
             }
             
