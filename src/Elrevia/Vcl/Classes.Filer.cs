@@ -538,28 +538,26 @@ namespace Elrevia.Vcl
     public TFiler(TStream Stream, int BufSize) : base()
     {
       this.FStream = Stream;
-      TFiler f = (TFiler)this;
-      byte[] a = f.FBuffer;
-      int p = BufSize;
+      byte[] OldBuffer = this.FBuffer;
+      int NewLength = BufSize;
       if (BufSize < 0)
       {
-        p = 0;
+        NewLength = 0;
       }
-      byte[] s = new byte[p];
-      byte[] b = s;
-      if (BufSize > 0 && a != null)
+      byte[] NewBuffer = new byte[NewLength];
+      if (BufSize > 0 && OldBuffer != null)
       {
-        int e;
-        if ((e = a.Length) > BufSize)
+        int CopyCount;
+        if ((CopyCount = OldBuffer.Length) > BufSize)
         {
-          e = BufSize;
+          CopyCount = BufSize;
         }
-        if (e > 0)
+        if (CopyCount > 0)
         {
-          System.Array.Copy(a, b, e);
+          System.Array.Copy(OldBuffer, NewBuffer, CopyCount);
         }
       }
-      f.FBuffer = s;
+      this.FBuffer = NewBuffer;
     }
   }
 }
