@@ -89,16 +89,16 @@ namespace Elrevia.Vcl
     
     protected internal virtual void SetAction(TBasicAction Value)
     {
-      if (!System.Object.Equals((object)Value, (object)this.FAction))
+      if (!System.Object.Equals(Value, this.FAction))
       {
         if (this.FAction != null)
         {
-          this.FAction.@UnRegisterChanges((TBasicActionLink)this);
+          this.FAction.@UnRegisterChanges(this);
         }
         this.FAction = Value;
         if (Value != null)
         {
-          Value.@RegisterChanges((TBasicActionLink)this);
+          Value.@RegisterChanges(this);
         }
       }
     }
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl
       {
         if (this.FAction != null)
         {
-          this.FAction.@UnRegisterChanges((TBasicActionLink)this);
+          this.FAction.@UnRegisterChanges(this);
         }
         this.Disposed_ = true;
       }
