@@ -274,7 +274,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[4];
             result = Read(ref T, 4);
-            Buffer = (int)((uint)T[0]) | ((int)(T[1] << 8)) | ((int)(T[2] << 16)) | ((int)(T[3] << 24));
+            Buffer = T[0] | (T[1] << 8) | (T[2] << 16) | (T[3] << 24);
             return result;
         }
         
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl
                 T[2] = 0;
                 T[3] = 0;
                 R = Read(ref T, Count);
-                Buffer = (int)((uint)T[0]) | ((int)(T[1] << 8)) | ((int)(T[2] << 16)) | ((int)(T[3] << 24));
+                Buffer = T[0] | (T[1] << 8) | (T[2] << 16) | (T[3] << 24);
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -312,7 +312,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[4];
             result = Read(ref T, 4);
-            Buffer = (uint)((uint)T[0]) | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
+            Buffer = (uint)T[0] | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
             return result;
         }
         
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl
                 T[2] = 0;
                 T[3] = 0;
                 R = Read(ref T, Count);
-                Buffer = (uint)((uint)T[0]) | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
+                Buffer = (uint)T[0] | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -392,7 +392,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[8];
             result = Read(ref T, 8);
-            Buffer = (ulong)((ulong)T[0]) | ((ulong)((ulong)T[1] << 8)) | ((ulong)((ulong)T[2] << 16)) | ((ulong)((ulong)T[3] << 24)) | ((ulong)((ulong)T[4] << 32)) | ((ulong)((ulong)T[5] << 40)) | ((ulong)((ulong)T[6] << 48)) | ((ulong)((ulong)T[7] << 56));
+            Buffer = (ulong)T[0] | ((ulong)T[1] << 8) | ((ulong)T[2] << 16) | ((ulong)T[3] << 24) | ((ulong)T[4] << 32) | ((ulong)T[5] << 40) | ((ulong)T[6] << 48) | ((ulong)T[7] << 56);
             return result;
         }
         
@@ -416,7 +416,7 @@ namespace Elrevia.Vcl
                 T[6] = 0;
                 T[7] = 0;
                 R = Read(ref T, Count);
-                Buffer = (ulong)((ulong)T[0]) | ((ulong)((ulong)T[1] << 8)) | ((ulong)((ulong)T[2] << 16)) | ((ulong)((ulong)T[3] << 24)) | ((ulong)((ulong)T[4] << 32)) | ((ulong)((ulong)T[5] << 40)) | ((ulong)((ulong)T[6] << 48)) | ((ulong)((ulong)T[7] << 56));
+                Buffer = (ulong)T[0] | ((ulong)T[1] << 8) | ((ulong)T[2] << 16) | ((ulong)T[3] << 24) | ((ulong)T[4] << 32) | ((ulong)T[5] << 40) | ((ulong)T[6] << 48) | ((ulong)T[7] << 56);
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -579,8 +579,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -594,8 +594,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -662,8 +662,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -677,8 +677,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -691,8 +691,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -706,8 +706,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -720,10 +720,10 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[4];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
-            T[2] = (byte)((int)(Buffer >> 16 & 255));
-            T[3] = (byte)((int)(Buffer >> 24 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
+            T[2] = (byte)(Buffer >> 16 & 255);
+            T[3] = (byte)(Buffer >> 24 & 255);
             result = Write(T, 4);
             return result;
         }
@@ -737,10 +737,10 @@ namespace Elrevia.Vcl
             {
                 R = 4;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
-            T[2] = (byte)((int)(Buffer >> 16 & 255));
-            T[3] = (byte)((int)(Buffer >> 24 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
+            T[2] = (byte)(Buffer >> 16 & 255);
+            T[3] = (byte)(Buffer >> 24 & 255);
             L = Write(T, R);
             if (R < Count)
             {
