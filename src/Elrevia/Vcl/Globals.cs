@@ -803,37 +803,31 @@ namespace Elrevia.Vcl
                 Instance = new TComponentSite.ComponentSiteClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComponentSite).TypeHandle);
             }
-            public virtual object CreateInstance(Component AInstance, Component AOwner) { object a = new TComponentSite(AInstance, AOwner); return a; }
+            public virtual object CreateInstance(Component AInstance, Component AOwner) { return new TComponentSite(AInstance, AOwner); }
         }
         internal System.ComponentModel.IContainer get_Container()
         {
-            System.ComponentModel.IContainer a;
-            if (FOwner != null && (FOwner.Site is System.ComponentModel.IContainer)) { a = (System.ComponentModel.IContainer) FOwner.Site; } 
-            else { a = null; }
-            return a;
+            if (FOwner != null && (FOwner.Site is System.ComponentModel.IContainer)) { return (System.ComponentModel.IContainer) FOwner.Site; } 
+            else { return null; }
         }
         internal bool get_DesignMode()
         {
-            bool a = ((FComponentState & TComponentState.csDesigning) != 0);
-            return a;
+            return (FComponentState & TComponentState.csDesigning) != 0;
         }
         protected internal void Dispose() { }
         void System.IDisposable.Dispose() { Dispose(); }
         protected internal System.ComponentModel.IComponent get_Component()
         {
-            System.ComponentModel.IComponent a = FComponent;
-            return a;
+            return FComponent;
         }
         protected internal string get_Name()
         {
-            string a = FName;
-            return a;
+            return FName;
         }
         protected internal void set_Name(string Value) { FName = Value; }
         protected internal object GetService(System.Type serviceType)
         {
-            object a = default(object);
-            return a;
+            return null;
         }
         object System.IServiceProvider.GetService(System.Type serviceType) { return GetService(serviceType); }
         protected internal void Add(System.ComponentModel.IComponent Component) { TComponentHelper.InsertComponent(FComponent as Component, Component as Component); }
