@@ -20,8 +20,7 @@ namespace Elrevia.Vcl
 			
 			public virtual object Create(TStrings AStrings)
 			{
-				object _result = new TStringsEnumerator(AStrings);
-				return _result;
+				return new TStringsEnumerator(AStrings);
 			}
 
 			public TStringsEnumeratorFactory()
@@ -45,8 +44,7 @@ namespace Elrevia.Vcl
 
 		public string GetCurrent()
 		{
-			string _result = FStrings[FIndex];
-			return _result;
+			return FStrings[FIndex];
 		}
 
 		public bool MoveNext()
@@ -64,8 +62,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string _result = GetCurrent();
-				return _result;
+				return GetCurrent();
 			}
 		}
 
@@ -151,9 +148,8 @@ namespace Elrevia.Vcl
 			bool _result = true;
 			if ((Buffer != null ? Buffer.Length : 0) >= (Signature != null ? Signature.Length : 0))
 			{
-				int first = 1;
 				stop = Signature != null ? Signature.Length : 0;
-				i = first;
+				i = 1;
 				if (stop >= i)
 				{
 					stop = stop + 1;
