@@ -15,8 +15,7 @@ namespace Elrevia.Vcl
         public abstract long Seek([In] long Offset, TSeekOrigin Origin);
         internal long GetPosition()
         {
-            long result = Seek(0L, TSeekOrigin.soCurrent);
-            return result;
+            return Seek(0L, TSeekOrigin.soCurrent);
         }
         
         internal void SetPosition([In] long Pos)
@@ -41,8 +40,7 @@ namespace Elrevia.Vcl
         
         public virtual int Read(ref byte[] Buffer, int Count)
         {
-            int result = Read(ref Buffer, 0, Count);
-            return result;
+            return Read(ref Buffer, 0, Count);
         }
         
         public int Read(ref byte Buffer)
@@ -517,8 +515,7 @@ namespace Elrevia.Vcl
         
         public virtual int Write([In] byte[] Buffer, int Count)
         {
-            int result = Write(Buffer, 0, Count);
-            return result;
+            return Write(Buffer, 0, Count);
         }
         
         public int Write([In] byte Buffer)
@@ -784,8 +781,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] long Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] long Buffer, int Count)
@@ -805,8 +801,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] ulong Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] ulong Buffer, int Count)
@@ -826,8 +821,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] float Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 4);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 4);
         }
         
         public int Write([In] float Buffer, int Count)
@@ -847,8 +841,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] double Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] double Buffer, int Count)
@@ -868,8 +861,7 @@ namespace Elrevia.Vcl
         
         public int WriteExtended([In] [Extended] double Buffer)
         {
-            int result = Write(Elrevia.Delphi.Units.System.DoubleToExtendedAsBytes(Buffer), 10);
-            return result;
+            return Write(Elrevia.Delphi.Units.System.DoubleToExtendedAsBytes(Buffer), 10);
         }
         
         public int WriteExtendedCount([In] [Extended] double Buffer, int Count)
@@ -1498,8 +1490,7 @@ namespace Elrevia.Vcl
         
         public static implicit operator TStream([In] System.IO.Stream Value)
         {
-            TStream result = new TCLRStreamWrapper(Value);
-            return result;
+            return new TCLRStreamWrapper(Value);
         }
         
         public byte ReadByte()
@@ -1525,8 +1516,7 @@ namespace Elrevia.Vcl
         public System.ComponentModel.Component ReadComponentRes(System.ComponentModel.Component Instance)
         {
             ReadResHeader();
-            System.ComponentModel.Component result = ReadComponent(Instance);
-            return result;
+            return ReadComponent(Instance);
         }
         
         public void WriteComponent(System.ComponentModel.Component Instance)
@@ -1688,8 +1678,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                long result = GetPosition();
-                return result;
+                return GetPosition();
             }
             
             [param: In]
@@ -1705,8 +1694,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                long result = GetSize();
-                return result;
+                return GetSize();
             }
             
             set
@@ -1816,8 +1804,7 @@ namespace Elrevia.Vcl
         
         private static int GetInt32([In] byte[] B, int Offset)
         {
-            int result = B[Offset] + (B[Offset + 1] << 8) + (B[Offset + 2] << 16) + (B[Offset + 3] << 24);
-            return result;
+            return B[Offset] + (B[Offset + 1] << 8) + (B[Offset + 2] << 16) + (B[Offset + 3] << 24);
         }
         
         [ComVisible(false)]
@@ -1839,8 +1826,7 @@ namespace Elrevia.Vcl
             
             public virtual object CreateInstance()
             {
-                object result = null;
-                return result;
+                return null;
             }
         }
     }
