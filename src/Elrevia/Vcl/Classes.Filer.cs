@@ -24,8 +24,7 @@ namespace Elrevia.Vcl
       }
       public virtual object CreateInstance(object AClient)
       {
-        object Result = new TBasicActionLink(AClient);
-        return Result;
+        return new TBasicActionLink(AClient);
       }
     }
     
@@ -34,8 +33,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TBasicAction Result = this.FAction;
-        return Result;
+        return this.FAction;
       }
       set
       {
@@ -59,8 +57,7 @@ namespace Elrevia.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnChange()
     {
-      TNotifyEvent Result = this.FOnChange;
-      return Result;
+      return this.FOnChange;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -83,8 +80,7 @@ namespace Elrevia.Vcl
     
     protected internal virtual bool IsOnExecuteLinked()
     {
-      bool Result = true;
-      return Result;
+      return true;
     }
     
     protected internal virtual void SetAction(TBasicAction Value)
@@ -191,14 +187,12 @@ namespace Elrevia.Vcl
     public virtual bool Execute([System.Runtime.InteropServices.DefaultParameterValue(null)] System.ComponentModel.Component AComponent)
     {
       this.FAction.@ActionComponent = AComponent;
-      bool Result = this.FAction.@Execute();
-      return Result;
+      return this.FAction.@Execute();
     }
     
     public virtual bool Update()
     {
-      bool Result = this.FAction.@Update();
-      return Result;
+      return this.FAction.@Update();
     }
     
     static TBasicActionLink()
@@ -236,20 +230,17 @@ namespace Elrevia.Vcl
       }
       public virtual object CreateInstance()
       {
-        object Result = new EComponentError();
-        return Result;
+        return new EComponentError();
       }
       
       public virtual object CreateInstance(string message)
       {
-        object Result = new EComponentError(message);
-        return Result;
+        return new EComponentError(message);
       }
       
       public virtual object CreateInstance(string message, System.Exception innerException)
       {
-        object Result = new EComponentError(message, innerException);
-        return Result;
+        return new EComponentError(message, innerException);
       }
     }
     
@@ -382,8 +373,7 @@ namespace Elrevia.Vcl
       }
       public virtual object CreateInstance(TStream Stream, int BufSize)
       {
-        object Result = default(object);
-        return Result;
+        return null;
       }
     }
     
@@ -392,8 +382,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        System.ComponentModel.Component Result = this.FRoot;
-        return Result;
+        return this.FRoot;
       }
       set
       {
@@ -406,8 +395,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        System.ComponentModel.Component Result = this.FLookupRoot;
-        return Result;
+        return this.FLookupRoot;
       }
     }
     
@@ -416,8 +404,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        System.MarshalByRefObject Result = this.FAncestor;
-        return Result;
+        return this.FAncestor;
       }
       set
       {
@@ -430,8 +417,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        bool Result = this.FIgnoreChildren;
-        return Result;
+        return this.FIgnoreChildren;
       }
       set
       {
