@@ -13,9 +13,6 @@ namespace Elrevia.Vcl
         MaxValue = 0x7FFFFFFF
     }
     public delegate bool TCompareTextProc(string AText, string AOther);
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(ComponentState))]
     [Flags]
@@ -61,9 +58,6 @@ namespace Elrevia.Vcl
         csDesignInstance = 1024,
         csNotificationSent = 2048
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(ComponentStyle))]
     [Flags]
@@ -110,9 +104,6 @@ namespace Elrevia.Vcl
         /// </summary>
         ffInline = 2
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TFilerFlag))]
     [Flags]
@@ -362,9 +353,6 @@ namespace Elrevia.Vcl
         /// </summary>
         pfOut = 5
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TParamFlag))]
     [Flags]
@@ -488,9 +476,6 @@ namespace Elrevia.Vcl
         stObj = 12
     }
     public delegate void TStreamProc(TStream Stream);
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(StringDelimiterKind))]
     [Flags]
@@ -589,9 +574,6 @@ namespace Elrevia.Vcl
         /// </summary>
         tkDynArray = 17
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TTypeKind))]
     [Flags]
@@ -784,9 +766,6 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.Classes")]
     public partial class TComponentSite : System.IDisposable, System.ComponentModel.ISite, System.IServiceProvider, System.ComponentModel.IContainer
     {
