@@ -13,9 +13,6 @@ namespace Elrevia.Vcl
         MaxValue = 0x7FFFFFFF
     }
     public delegate bool TCompareTextProc(string AText, string AOther);
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(ComponentState))]
     [Flags]
@@ -61,9 +58,6 @@ namespace Elrevia.Vcl
         csDesignInstance = 1024,
         csNotificationSent = 2048
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(ComponentStyle))]
     [Flags]
@@ -110,9 +104,6 @@ namespace Elrevia.Vcl
         /// </summary>
         ffInline = 2
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TFilerFlag))]
     [Flags]
@@ -362,9 +353,6 @@ namespace Elrevia.Vcl
         /// </summary>
         pfOut = 5
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TParamFlag))]
     [Flags]
@@ -488,9 +476,6 @@ namespace Elrevia.Vcl
         stObj = 12
     }
     public delegate void TStreamProc(TStream Stream);
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(StringDelimiterKind))]
     [Flags]
@@ -589,9 +574,6 @@ namespace Elrevia.Vcl
         /// </summary>
         tkDynArray = 17
     }
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Serializable]
     [Elrevia.Delphi.TSetElementType(typeof(TTypeKind))]
     [Flags]
@@ -784,9 +766,6 @@ namespace Elrevia.Vcl
 }
 namespace Elrevia.Vcl
 {
-    /// <summary>
-    /// Has an attribute. <br />
-    /// </summary>
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.Classes")]
     public partial class TComponentSite : System.IDisposable, System.ComponentModel.ISite, System.IServiceProvider, System.ComponentModel.IContainer
     {
@@ -800,40 +779,34 @@ namespace Elrevia.Vcl
             }
             static ComponentSiteClass()
             {
-                rb = new TComponentSite.ComponentSiteClass();
+                Instance = new TComponentSite.ComponentSiteClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComponentSite).TypeHandle);
             }
-            public virtual object CreateInstance(Component AInstance, Component AOwner) { object a = new TComponentSite(AInstance, AOwner); return a; }
+            public virtual object CreateInstance(Component AInstance, Component AOwner) { return new TComponentSite(AInstance, AOwner); }
         }
         internal System.ComponentModel.IContainer get_Container()
         {
-            System.ComponentModel.IContainer a;
-            if (FOwner != null && (FOwner.Site is System.ComponentModel.IContainer)) { a = (System.ComponentModel.IContainer) FOwner.Site; } 
-            else { a = null; }
-            return a;
+            if (FOwner != null && (FOwner.Site is System.ComponentModel.IContainer)) { return (System.ComponentModel.IContainer) FOwner.Site; } 
+            else { return null; }
         }
         internal bool get_DesignMode()
         {
-            bool a = ((FComponentState & TComponentState.csDesigning) != 0);
-            return a;
+            return (FComponentState & TComponentState.csDesigning) != 0;
         }
         protected internal void Dispose() { }
         void System.IDisposable.Dispose() { Dispose(); }
         protected internal System.ComponentModel.IComponent get_Component()
         {
-            System.ComponentModel.IComponent a = FComponent;
-            return a;
+            return FComponent;
         }
         protected internal string get_Name()
         {
-            string a = FName;
-            return a;
+            return FName;
         }
         protected internal void set_Name(string Value) { FName = Value; }
         protected internal object GetService(System.Type serviceType)
         {
-            object a = default(object);
-            return a;
+            return null;
         }
         object System.IServiceProvider.GetService(System.Type serviceType) { return GetService(serviceType); }
         protected internal void Add(System.ComponentModel.IComponent Component) { TComponentHelper.InsertComponent(FComponent as Component, Component as Component); }

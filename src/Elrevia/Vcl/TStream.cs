@@ -15,8 +15,7 @@ namespace Elrevia.Vcl
         public abstract long Seek([In] long Offset, TSeekOrigin Origin);
         internal long GetPosition()
         {
-            long result = Seek(0L, TSeekOrigin.soCurrent);
-            return result;
+            return Seek(0L, TSeekOrigin.soCurrent);
         }
         
         internal void SetPosition([In] long Pos)
@@ -41,8 +40,7 @@ namespace Elrevia.Vcl
         
         public virtual int Read(ref byte[] Buffer, int Count)
         {
-            int result = Read(ref Buffer, 0, Count);
-            return result;
+            return Read(ref Buffer, 0, Count);
         }
         
         public int Read(ref byte Buffer)
@@ -274,7 +272,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[4];
             result = Read(ref T, 4);
-            Buffer = (int)((uint)T[0]) | ((int)(T[1] << 8)) | ((int)(T[2] << 16)) | ((int)(T[3] << 24));
+            Buffer = T[0] | (T[1] << 8) | (T[2] << 16) | (T[3] << 24);
             return result;
         }
         
@@ -294,7 +292,7 @@ namespace Elrevia.Vcl
                 T[2] = 0;
                 T[3] = 0;
                 R = Read(ref T, Count);
-                Buffer = (int)((uint)T[0]) | ((int)(T[1] << 8)) | ((int)(T[2] << 16)) | ((int)(T[3] << 24));
+                Buffer = T[0] | (T[1] << 8) | (T[2] << 16) | (T[3] << 24);
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -312,7 +310,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[4];
             result = Read(ref T, 4);
-            Buffer = (uint)((uint)T[0]) | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
+            Buffer = (uint)T[0] | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
             return result;
         }
         
@@ -332,7 +330,7 @@ namespace Elrevia.Vcl
                 T[2] = 0;
                 T[3] = 0;
                 R = Read(ref T, Count);
-                Buffer = (uint)((uint)T[0]) | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
+                Buffer = (uint)T[0] | ((uint)(T[1] << 8)) | ((uint)(T[2] << 16)) | ((uint)(T[3] << 24));
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -392,7 +390,7 @@ namespace Elrevia.Vcl
             int result;
             byte[] T = new byte[8];
             result = Read(ref T, 8);
-            Buffer = (ulong)((ulong)T[0]) | ((ulong)((ulong)T[1] << 8)) | ((ulong)((ulong)T[2] << 16)) | ((ulong)((ulong)T[3] << 24)) | ((ulong)((ulong)T[4] << 32)) | ((ulong)((ulong)T[5] << 40)) | ((ulong)((ulong)T[6] << 48)) | ((ulong)((ulong)T[7] << 56));
+            Buffer = (ulong)T[0] | ((ulong)T[1] << 8) | ((ulong)T[2] << 16) | ((ulong)T[3] << 24) | ((ulong)T[4] << 32) | ((ulong)T[5] << 40) | ((ulong)T[6] << 48) | ((ulong)T[7] << 56);
             return result;
         }
         
@@ -416,7 +414,7 @@ namespace Elrevia.Vcl
                 T[6] = 0;
                 T[7] = 0;
                 R = Read(ref T, Count);
-                Buffer = (ulong)((ulong)T[0]) | ((ulong)((ulong)T[1] << 8)) | ((ulong)((ulong)T[2] << 16)) | ((ulong)((ulong)T[3] << 24)) | ((ulong)((ulong)T[4] << 32)) | ((ulong)((ulong)T[5] << 40)) | ((ulong)((ulong)T[6] << 48)) | ((ulong)((ulong)T[7] << 56));
+                Buffer = (ulong)T[0] | ((ulong)T[1] << 8) | ((ulong)T[2] << 16) | ((ulong)T[3] << 24) | ((ulong)T[4] << 32) | ((ulong)T[5] << 40) | ((ulong)T[6] << 48) | ((ulong)T[7] << 56);
                 if (B != 0)
                 {
                     R += Skip(B);
@@ -517,8 +515,7 @@ namespace Elrevia.Vcl
         
         public virtual int Write([In] byte[] Buffer, int Count)
         {
-            int result = Write(Buffer, 0, Count);
-            return result;
+            return Write(Buffer, 0, Count);
         }
         
         public int Write([In] byte Buffer)
@@ -579,8 +576,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -594,8 +591,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -662,8 +659,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -677,8 +674,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -691,8 +688,8 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[2];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             result = Write(T, 2);
             return result;
         }
@@ -706,8 +703,8 @@ namespace Elrevia.Vcl
             {
                 R = 2;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -720,10 +717,10 @@ namespace Elrevia.Vcl
         {
             int result;
             byte[] T = new byte[4];
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
-            T[2] = (byte)((int)(Buffer >> 16 & 255));
-            T[3] = (byte)((int)(Buffer >> 24 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
+            T[2] = (byte)(Buffer >> 16 & 255);
+            T[3] = (byte)(Buffer >> 24 & 255);
             result = Write(T, 4);
             return result;
         }
@@ -737,10 +734,10 @@ namespace Elrevia.Vcl
             {
                 R = 4;
             }
-            T[0] = (byte)((int)((uint)Buffer & 255));
-            T[1] = (byte)((int)(Buffer >> 8 & 255));
-            T[2] = (byte)((int)(Buffer >> 16 & 255));
-            T[3] = (byte)((int)(Buffer >> 24 & 255));
+            T[0] = (byte)((uint)Buffer & 255);
+            T[1] = (byte)(Buffer >> 8 & 255);
+            T[2] = (byte)(Buffer >> 16 & 255);
+            T[3] = (byte)(Buffer >> 24 & 255);
             L = Write(T, R);
             if (R < Count)
             {
@@ -784,8 +781,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] long Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] long Buffer, int Count)
@@ -805,8 +801,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] ulong Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] ulong Buffer, int Count)
@@ -826,8 +821,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] float Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 4);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 4);
         }
         
         public int Write([In] float Buffer, int Count)
@@ -847,8 +841,7 @@ namespace Elrevia.Vcl
         
         public int Write([In] double Buffer)
         {
-            int result = Write(System.BitConverter.GetBytes(Buffer), 8);
-            return result;
+            return Write(System.BitConverter.GetBytes(Buffer), 8);
         }
         
         public int Write([In] double Buffer, int Count)
@@ -868,8 +861,7 @@ namespace Elrevia.Vcl
         
         public int WriteExtended([In] [Extended] double Buffer)
         {
-            int result = Write(Elrevia.Delphi.Units.System.DoubleToExtendedAsBytes(Buffer), 10);
-            return result;
+            return Write(Elrevia.Delphi.Units.System.DoubleToExtendedAsBytes(Buffer), 10);
         }
         
         public int WriteExtendedCount([In] [Extended] double Buffer, int Count)
@@ -1498,8 +1490,7 @@ namespace Elrevia.Vcl
         
         public static implicit operator TStream([In] System.IO.Stream Value)
         {
-            TStream result = new TCLRStreamWrapper(Value);
-            return result;
+            return new TCLRStreamWrapper(Value);
         }
         
         public byte ReadByte()
@@ -1525,8 +1516,7 @@ namespace Elrevia.Vcl
         public System.ComponentModel.Component ReadComponentRes(System.ComponentModel.Component Instance)
         {
             ReadResHeader();
-            System.ComponentModel.Component result = ReadComponent(Instance);
-            return result;
+            return ReadComponent(Instance);
         }
         
         public void WriteComponent(System.ComponentModel.Component Instance)
@@ -1688,8 +1678,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                long result = GetPosition();
-                return result;
+                return GetPosition();
             }
             
             [param: In]
@@ -1705,8 +1694,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                long result = GetSize();
-                return result;
+                return GetSize();
             }
             
             set
@@ -1816,15 +1804,14 @@ namespace Elrevia.Vcl
         
         private static int GetInt32([In] byte[] B, int Offset)
         {
-            int result = B[Offset] + (B[Offset + 1] << 8) + (B[Offset + 2] << 16) + (B[Offset + 3] << 24);
-            return result;
+            return B[Offset] + (B[Offset + 1] << 8) + (B[Offset + 2] << 16) + (B[Offset + 3] << 24);
         }
         
         [ComVisible(false)]
         [CLSCompliant(false)]
         public class StreamClassInfo : ClassReference
         {
-            public static TStream.StreamClassInfo SharedInstance;
+            public static TStream.StreamClassInfo Instance;
             
             public StreamClassInfo()
             {
@@ -1833,14 +1820,13 @@ namespace Elrevia.Vcl
             
             static StreamClassInfo()
             {
-                SharedInstance = new TStream.StreamClassInfo();
+                Instance = new TStream.StreamClassInfo();
                 RuntimeHelpers.RunClassConstructor(typeof(TStream).TypeHandle);
             }
             
             public virtual object CreateInstance()
             {
-                object result = null;
-                return result;
+                return null;
             }
         }
     }
