@@ -585,7 +585,7 @@ namespace Elrevia.Delphi
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class EFileNotFoundFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotFound.EFileNotFoundFactory Instance5;
+			public static new EFileNotFound.EFileNotFoundFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -612,7 +612,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotFoundFactory()
 			{
-				EFileNotFound.EFileNotFoundFactory.Instance5 = new EFileNotFound.EFileNotFoundFactory();
+				EFileNotFound.EFileNotFoundFactory.Instance = new EFileNotFound.EFileNotFoundFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotFound).TypeHandle);
 			}
 		}
@@ -698,7 +698,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EInvalidFilenameFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EInvalidFilename.EInvalidFilenameFactory Instance8;
+			public static new EInvalidFilename.EInvalidFilenameFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -725,7 +725,7 @@ namespace Elrevia.Delphi
 			}
 			static EInvalidFilenameFactory()
 			{
-				EInvalidFilename.EInvalidFilenameFactory.Instance8 = new EInvalidFilename.EInvalidFilenameFactory();
+				EInvalidFilename.EInvalidFilenameFactory.Instance = new EInvalidFilename.EInvalidFilenameFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EInvalidFilename).TypeHandle);
 			}
 		}
@@ -755,7 +755,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class ETooManyOpenFilesFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static ETooManyOpenFiles.ETooManyOpenFilesFactory Instance9;
+			public static new ETooManyOpenFiles.ETooManyOpenFilesFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -782,7 +782,7 @@ namespace Elrevia.Delphi
 			}
 			static ETooManyOpenFilesFactory()
 			{
-				ETooManyOpenFiles.ETooManyOpenFilesFactory.Instance9 = new ETooManyOpenFiles.ETooManyOpenFilesFactory();
+				ETooManyOpenFiles.ETooManyOpenFilesFactory.Instance = new ETooManyOpenFiles.ETooManyOpenFilesFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(ETooManyOpenFiles).TypeHandle);
 			}
 		}
@@ -812,7 +812,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EAccessDeniedFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EAccessDenied.EAccessDeniedFactory Instance2;
+			public static new EAccessDenied.EAccessDeniedFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -839,7 +839,7 @@ namespace Elrevia.Delphi
 			}
 			static EAccessDeniedFactory()
 			{
-				EAccessDenied.EAccessDeniedFactory.Instance2 = new EAccessDenied.EAccessDeniedFactory();
+				EAccessDenied.EAccessDeniedFactory.Instance = new EAccessDenied.EAccessDeniedFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EAccessDenied).TypeHandle);
 			}
 		}
@@ -869,7 +869,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EEndOfFileFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EEndOfFile.EEndOfFileFactory Instance4;
+			public static new EEndOfFile.EEndOfFileFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -896,7 +896,7 @@ namespace Elrevia.Delphi
 			}
 			static EEndOfFileFactory()
 			{
-				EEndOfFile.EEndOfFileFactory.Instance4 = new EEndOfFile.EEndOfFileFactory();
+				EEndOfFile.EEndOfFileFactory.Instance = new EEndOfFile.EEndOfFileFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EEndOfFile).TypeHandle);
 			}
 		}
@@ -926,7 +926,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EDiskFullFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EDiskFull.EDiskFullFactory Instance3;
+			public static new EDiskFull.EDiskFullFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -953,7 +953,7 @@ namespace Elrevia.Delphi
 			}
 			static EDiskFullFactory()
 			{
-				EDiskFull.EDiskFullFactory.Instance3 = new EDiskFull.EDiskFullFactory();
+				EDiskFull.EDiskFullFactory.Instance = new EDiskFull.EDiskFullFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EDiskFull).TypeHandle);
 			}
 		}
@@ -983,7 +983,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EFileNotOpenForInputFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotOpenForInput.EFileNotOpenForInputFactory Instance6;
+			public static new EFileNotOpenForInput.EFileNotOpenForInputFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -1010,7 +1010,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotOpenForInputFactory()
 			{
-				EFileNotOpenForInput.EFileNotOpenForInputFactory.Instance6 = new EFileNotOpenForInput.EFileNotOpenForInputFactory();
+				EFileNotOpenForInput.EFileNotOpenForInputFactory.Instance = new EFileNotOpenForInput.EFileNotOpenForInputFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForInput).TypeHandle);
 			}
 		}
@@ -1040,7 +1040,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EFileNotOpenForOutputFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotOpenForOutput.EFileNotOpenForOutputFactory Instance7;
+			public static new EFileNotOpenForOutput.EFileNotOpenForOutputFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -1067,7 +1067,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotOpenForOutputFactory()
 			{
-				EFileNotOpenForOutput.EFileNotOpenForOutputFactory.Instance7 = new EFileNotOpenForOutput.EFileNotOpenForOutputFactory();
+				EFileNotOpenForOutput.EFileNotOpenForOutputFactory.Instance = new EFileNotOpenForOutput.EFileNotOpenForOutputFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForOutput).TypeHandle);
 			}
 		}

@@ -80,7 +80,7 @@ namespace Elrevia
 
          internal void InvalidIndexError(int Index)
          {
-            throw Elrevia.Vcl.EPropertyError.CreateFmt(Elrevia.Vcl.EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory.Instance10, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+            throw Elrevia.Vcl.EPropertyError.CreateFmt(Elrevia.Vcl.EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
          }
 
 
@@ -605,7 +605,7 @@ namespace Elrevia
          [global::System.CLSCompliant(false)]
          public class TypeInfoIndexErrorFactory : global::Elrevia.Vcl.EPropertyTypeInfoError.TypeInfoErrorFactory
          {
-           public static EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory Instance10;
+           public static new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory Instance;
            
            public TypeInfoIndexErrorFactory(): base()
            {
@@ -615,7 +615,7 @@ namespace Elrevia
 
            static TypeInfoIndexErrorFactory()
            {
-             Instance10 = new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory();
+             Instance = new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory();
              global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EPropertyTypeInfoIndexError).TypeHandle);
            }
            public override global::System.Object CreateInstance()
