@@ -94,17 +94,7 @@ namespace Elrevia.Delphi
 
 		public bool Eof()
 		{
-			int flag;
-			if (Reader != null && Reader.Peek() == -1)
-			{
-				flag = 1;
-			}
-			else
-			{
-				flag = 0;
-			}
-			bool _result = flag != 0;
-			return _result;
+			return Reader != null && Reader.Peek() == -1;
 		}
 
 		public bool Eoln()
@@ -150,17 +140,7 @@ namespace Elrevia.Delphi
 				c = Reader.Peek();
 				ch = (char)c;
 			}
-			int flag;
-			if (ch != '\u001a' && c != -1)
-			{
-				flag = 0;
-			}
-			else
-			{
-				flag = 1;
-			}
-			bool _result = flag != 0;
-			return _result;
+			return ch == '\u001a' || c == -1;
 		}
 
 		public bool SeekEoln()
