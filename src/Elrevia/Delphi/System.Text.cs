@@ -170,8 +170,7 @@ namespace Elrevia.Delphi
 
 		public AnsiChar ReadAnsiChar()
 		{
-			AnsiChar _result = (AnsiChar)(byte)ReadWideChar();
-			return _result;
+			return (AnsiChar)(byte)ReadWideChar();
 		}
 
 		public char ReadWideChar()
@@ -432,8 +431,7 @@ namespace Elrevia.Delphi
 
 		public Text WriteAnsiChar(AnsiChar Ch, int Width)
 		{
-			Text _result = WriteWideChar((char)(byte)Ch, Width);
-			return _result;
+			return WriteWideChar((char)(byte)Ch, Width);
 		}
 
 		public Text WriteWideChar(char Ch, int Width)
@@ -450,8 +448,7 @@ namespace Elrevia.Delphi
 			{
 				Units.System.SetInOutRes(105);
 			}
-			Text _result = this;
-			return _result;
+			return this;
 		}
 
 		public Text WriteBoolean(bool Val, int Width)
@@ -470,8 +467,7 @@ namespace Elrevia.Delphi
 
 		public Text WriteInteger(int Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public Text WriteWideString([In] string S, int Width)
@@ -488,20 +484,17 @@ namespace Elrevia.Delphi
 			{
 				Units.System.SetInOutRes(105);
 			}
-			Text _result = this;
-			return _result;
+			return this;
 		}
 
 		public Text WriteAnsiString([In] AnsiString S, int Width)
 		{
-			Text _result = WriteWideString(Units.System.BytesToAnsiString(S.Data), Width);
-			return _result;
+			return WriteWideString(Units.System.BytesToAnsiString(S.Data), Width);
 		}
 
 		public Text WriteShortString([In] ShortString s, int Width)
 		{
-			Text _result = WriteWideString(Units.System.BytesToString(s.Data), Width);
-			return _result;
+			return WriteWideString(Units.System.BytesToString(s.Data), Width);
 		}
 
 		public Text WriteFloat(double Val, int Width, int Prec)
@@ -520,14 +513,12 @@ namespace Elrevia.Delphi
 
 		public Text WriteInt64(long Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public Text WriteUInt64(ulong Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public void WriteLn()
