@@ -12,7 +12,7 @@ namespace Elrevia.Delphi
       }
 
       [global::System.ComponentModel.Browsable(false)]
-      public byte Size { get { byte Result;  Result =  FSize; return Result;} }
+      public byte Size { get { return FSize; } }
 
       /// <exclude/>
       [global::System.CLSCompliant(false)]
@@ -94,9 +94,7 @@ namespace Elrevia
 
          public TTypeKind TypeKind()
          {
-         	TTypeKind Result;
-           Result =  FTypeKind; 
-           return Result;
+           return FTypeKind;
          }
 
          public TOrdType OrdType()
@@ -132,9 +130,7 @@ namespace Elrevia
 
          public string EnumUnitName()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public TFloatType FloatType()
@@ -164,16 +160,12 @@ namespace Elrevia
 
          public long MinInt64Value()
          {
-         	long Result;
-           Result =  MinValue(); 
-           return Result;
+           return MinValue();
          }
 
          public long MaxInt64Value()
          {
-         	long Result;
-           Result =  MaxValue(); 
-           return Result;
+           return MaxValue();
          }
 
          public byte MaxLength()
@@ -239,9 +231,7 @@ namespace Elrevia
 
          public short PropCount()
          {
-         	short Result;
-           Result =  (short)Elrevia.Vcl.Units.TypInfo.GetArrayListOfBrowsableProps(FTypeInfo).Count; 
-           return Result;
+           return (short)Elrevia.Vcl.Units.TypInfo.GetArrayListOfBrowsableProps(FTypeInfo).Count;
          }
 
          public string UnitName()
@@ -277,7 +267,7 @@ namespace Elrevia
          {
          	int Result;
           if (GetMethodParams()) { //nested if
-           int realResult = FParams != null ? FParams.Length : 0; Result = realResult;
+           Result = FParams != null ? FParams.Length : 0;
           } else { //nested block
              InvalidTypeInfoError(); 
              Result =  0; 
@@ -287,7 +277,7 @@ namespace Elrevia
 
          [global::System.Runtime.CompilerServices.IndexerName("Params")]
          [global::System.ComponentModel.Browsable(false)]
-         public global::System.Reflection.ParameterInfo this[int Index] { get { global::System.Reflection.ParameterInfo Result;  Result = get_Param(Index); return Result;} }
+         public global::System.Reflection.ParameterInfo this[int Index] { get { return get_Param(Index); } }
          public global::System.Reflection.ParameterInfo get_Param(int Index)
          {
          	global::System.Reflection.ParameterInfo Result = null;
@@ -356,9 +346,7 @@ namespace Elrevia
 
          public string ParamTypeName(int Index)
          {
-         	string Result;
-           Result = Elrevia.Vcl.Units.TypInfo.TypeToName(ParamType(Index)); 
-           return Result;
+           return Elrevia.Vcl.Units.TypInfo.TypeToName(ParamType(Index));
          }
 
          public global::System.Type ResultType()
@@ -390,16 +378,12 @@ namespace Elrevia
 
          public string ResultTypeName()
          {
-         	string Result;
-           Result = Elrevia.Vcl.Units.TypInfo.TypeToName(ResultType()); 
-           return Result;
+           return Elrevia.Vcl.Units.TypInfo.TypeToName(ResultType());
          }
 
          public string IntfUnit()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public global::System.Guid Guid()
@@ -414,9 +398,7 @@ namespace Elrevia
 
          public string DynUnitName()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public void Free()
