@@ -262,7 +262,7 @@ namespace Elrevia.Delphi.Units
 					I++;
 				}
 				bool NegVal = false;
-				bool ValNotEmpty = true;
+				bool ValEmpty = true;
 				if (I > Len)
 				{
 					Code = I;
@@ -284,24 +284,24 @@ namespace Elrevia.Delphi.Units
 					}
 					else
 					{
-						bool _Start = s[I - 1] == '$';
+						bool IsHex = s[I - 1] == '$';
 						int k;
 						switch (s[I - 1])
 						{
 							case '$':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case '0':
-								_Start = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
-								if (_Start) I += 2;
+								IsHex = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
+								if (IsHex) I += 2;
 								break;
 							case 'X':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case 'x':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 						}
@@ -311,7 +311,7 @@ namespace Elrevia.Delphi.Units
 						}
 						else
 						{
-							if (_Start)
+							if (IsHex)
 							{
 								int Start = I;
 								if (I <= Len)
@@ -347,7 +347,7 @@ namespace Elrevia.Delphi.Units
 										}
 										I++;
 										if (I - Start >= MaxHexLen) break;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
@@ -385,7 +385,7 @@ namespace Elrevia.Delphi.Units
 										}
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 								if (result != 0)
@@ -393,7 +393,7 @@ namespace Elrevia.Delphi.Units
 									if (NegVal != (result < 0)) I--;
 								}
 							}
-							if ((I > Len) && !ValNotEmpty)
+							if ((I > Len) && !ValEmpty)
 							{
 								Code = 0;
 							}
@@ -438,8 +438,8 @@ namespace Elrevia.Delphi.Units
 				else
 				{
 					if (s[I - 1] == '+') I++;
-					bool ValNotEmpty = true;
-					bool _Start = false;
+					bool ValEmpty = true;
+					bool IsHex = false;
 					if (I > Len)
 					{
 						Code = I;
@@ -450,19 +450,19 @@ namespace Elrevia.Delphi.Units
 						switch (s[I - 1])
 						{
 							case '$':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case '0':
-								_Start = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
-								if (_Start) I += 2;
+								IsHex = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
+								if (IsHex) I += 2;
 								break;
 							case 'X':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case 'x':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 						}
@@ -472,7 +472,7 @@ namespace Elrevia.Delphi.Units
 						}
 						else
 						{
-							if (_Start)
+							if (IsHex)
 							{
 								if (I <= Len)
 								{
@@ -503,7 +503,7 @@ namespace Elrevia.Delphi.Units
 										if (result > MaxValue) break;
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
@@ -524,11 +524,11 @@ namespace Elrevia.Delphi.Units
 										if (result > MaxValue) break;
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
-							if ((I > Len) && !ValNotEmpty)
+							if ((I > Len) && !ValEmpty)
 							{
 								Code = 0;
 							}
