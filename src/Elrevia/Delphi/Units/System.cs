@@ -826,14 +826,12 @@ namespace Elrevia.Delphi.Units
 
 		public static void RaiseInOutError()
 		{
-			int k__loc0n;
-			int k__loc0 = InOutRes;
+			int ErrorCode = InOutRes;
 
-			if (k__loc0 != 0)
+			if (ErrorCode != 0)
 			{
 				InOutRes = 0;
-				k__loc0n = k__loc0;
-				switch (k__loc0n)
+				switch (ErrorCode)
 				{
 					case 2:
 						throw new EFileNotFound(GetResourceString(typeof(System), SFileNotFound));
@@ -854,7 +852,7 @@ namespace Elrevia.Delphi.Units
 					case 106:
 						throw new EInvalidInput(GetResourceString(typeof(System), SInvalidInput));
 					default:
-						throw new ERuntimeError(String.Format(GetResourceString(typeof(System), sRuntimeErrorCode), k__loc0));
+						throw new ERuntimeError(String.Format(GetResourceString(typeof(System), sRuntimeErrorCode), ErrorCode));
 				}
 			}
 		}
