@@ -615,7 +615,6 @@ namespace Elrevia.Delphi.Units
 		public static byte[] PlatformBytesOf([In] string Value)
 		{
 			byte[] k__return_value = default;
-			byte[] __RT1__;
 			byte[] tmp;
 			byte[] tmp1;
 
@@ -634,14 +633,13 @@ namespace Elrevia.Delphi.Units
 			{
 				tmp = k__return_value;
 				tmp1 = new byte[0];
-				__RT1__ = tmp1;
 				if (tmp != null)
 				{
 					int LCount;
 					if ((LCount = tmp.Length) > 0) LCount = 0;
 					if (LCount > 0)
 					{
-						Array.Copy(tmp, __RT1__, LCount);
+						Array.Copy(tmp, tmp1, LCount);
 					}
 				}
 				k__return_value = tmp1;
@@ -674,7 +672,6 @@ namespace Elrevia.Delphi.Units
 		public static byte[] WideBytesOf([In] string Value)
 		{
 			byte[] k__return_value = default;
-			byte[] __RT2__;
 			byte[] tmp;
 			byte[] tmp1;
 
@@ -686,14 +683,13 @@ namespace Elrevia.Delphi.Units
 			{
 				tmp = k__return_value;
 				tmp1 = new byte[0];
-				__RT2__ = tmp1;
 				if (tmp != null)
 				{
 					int LCount;
 					if ((LCount = tmp.Length) > 0) LCount = 0;
 					if (LCount > 0)
 					{
-						Array.Copy(tmp, __RT2__, LCount);
+						Array.Copy(tmp, tmp1, LCount);
 					}
 				}
 				k__return_value = tmp1;
@@ -709,7 +705,6 @@ namespace Elrevia.Delphi.Units
 			int sign;
 			int j;
 			byte[] tmp;
-			byte[] __RT3__;
 			byte[] tmp1;
 
 			byte[] Bytes = BitConverter.GetBytes(Value);
@@ -742,14 +737,13 @@ namespace Elrevia.Delphi.Units
 			}
 			tmp = k__return_value;
 			tmp1 = new byte[10];
-			__RT3__ = tmp1;
 			if (tmp != null)
 			{
 				int LCount;
 				if ((LCount = tmp.Length) > 10) LCount = 10;
 				if (LCount > 0)
 				{
-					Array.Copy(tmp, __RT3__, LCount);
+					Array.Copy(tmp, tmp1, LCount);
 				}
 			}
 			k__return_value = tmp1;
@@ -922,18 +916,16 @@ namespace Elrevia.Delphi.Units
 			object[] ConstructorParams = default;
 			object[] tmp;
 			object[] tmp1;
-			object[] __RT4__;
 
 			tmp = ConstructorParams;
 			tmp1 = new object[0];
-			__RT4__ = tmp1;
 			if (tmp != null)
 			{
 				int LCount;
 				if ((LCount = tmp.Length) > 0) LCount = 0;
 				if (LCount > 0)
 				{
-					Array.Copy(tmp, __RT4__, LCount);
+					Array.Copy(tmp, tmp1, LCount);
 				}
 			}
 			ConstructorParams = tmp1;
