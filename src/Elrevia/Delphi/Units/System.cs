@@ -97,7 +97,7 @@ namespace Elrevia.Delphi.Units
 		{
 			string k__return_value;
 			ResourceManager tmp = default;
-			Assembly asAss;
+			Assembly LAssembly;
 			Hashtable tmpResourceManagers;
 
 			if (ResourceManagers == null)
@@ -116,15 +116,15 @@ namespace Elrevia.Delphi.Units
 				}
 				ResourceManagers = new Hashtable();
 			}
-			asAss = AType.Assembly;
-			tmp = ResourceManagers[ (object) asAss] as ResourceManager;
+			LAssembly = AType.Assembly;
+			tmp = ResourceManagers[LAssembly] as ResourceManager;
 			if (tmp == null)
 			{
-				tmp = new ResourceManager("_ResourceStrings", asAss);
+				tmp = new ResourceManager("_ResourceStrings", LAssembly);
 				tmpResourceManagers = ResourceManagers.Clone() as Hashtable;
-				if (! tmpResourceManagers.Contains(asAss))
+				if (! tmpResourceManagers.Contains(LAssembly))
 				{
-					tmpResourceManagers.Add(asAss, tmp);
+					tmpResourceManagers.Add(LAssembly, tmp);
 				}
 				ResourceManagers = tmpResourceManagers;
 			}
