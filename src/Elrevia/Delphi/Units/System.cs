@@ -1088,10 +1088,10 @@ namespace Elrevia.Delphi.Units
 
 			ulong Dest = Src;
 
-			if (sHi - sLo < 8) Dest &= (ulong)~(ulong.MaxValue << (sHi - sLo << 3));
+			if (sHi - sLo < 8) Dest &= ~(ulong.MaxValue << (sHi - sLo << 3));
 			if (sLo >= dLo) Dest = Dest << (sLo - dLo << 3);
 			else Dest = Dest >> (dLo - sLo << 3);
-			if (dHi - dLo < 8) Dest &= (ulong)~(ulong.MaxValue << (dHi - dLo << 3));
+			if (dHi - dLo < 8) Dest &= ~(ulong.MaxValue << (dHi - dLo << 3));
 			k__return_value = Dest;
 
 			return k__return_value;
