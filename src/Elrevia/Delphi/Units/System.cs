@@ -655,11 +655,11 @@ namespace Elrevia.Delphi.Units
 			{
 				if (Marshal.SystemDefaultCharSize == 1)
 				{
-					k__return_value = AnsiEncoding.GetString(Value, 0, ((Value != null) ? Value.Length : (0)) - 1 + 1);
+					k__return_value = AnsiEncoding.GetString(Value, 0, Value.Length);
 				}
 				else
 				{
-					k__return_value = Encoding.Unicode.GetString(Value, 0, ((Value != null) ? Value.Length : (0)) - 1 + 1);
+					k__return_value = Encoding.Unicode.GetString(Value, 0, Value.Length);
 				}
 			}
 			else
@@ -1482,8 +1482,7 @@ namespace Elrevia.Delphi.Units
 			ClearString(ref k__return_value);
 			if (Val != null)
 			{
-				byte[] tmp = Val;
-				k__return_value = AnsiEncoding.GetString(tmp, 0, ((tmp != null) ? tmp.Length : (0)) - 1 + 1);
+				k__return_value = AnsiEncoding.GetString(Val, 0, Val.Length);
 			}
 
 			return k__return_value;
