@@ -960,7 +960,6 @@ namespace Elrevia.Delphi.Units
 
 		public static TMetaObject GetMetaTypeObject(RuntimeTypeHandle ATypeHandle)
 		{
-			TMetaObject k__return_value;
 			TMetaObject Result = default;
 			string Names;
 			Type LType;
@@ -1000,8 +999,8 @@ namespace Elrevia.Delphi.Units
 					C = LType.BaseType;
 					if (C != null)
 					{
-						var b = GetMetaTypeObject(C.TypeHandle);
-						C = b.GetType();
+						var ParentMeta = GetMetaTypeObject(C.TypeHandle);
+						C = ParentMeta.GetType();
 						if (C.IsSubclassOf(typeof(TMetaObject)))
 						{
 							var ConstructorInfo = C.GetConstructor(Type.EmptyTypes);
@@ -1019,8 +1018,7 @@ namespace Elrevia.Delphi.Units
 				}
 				AddtoMetaTypeMap(ATypeHandle, Result);
 			}
-			k__return_value = Result;
-			return k__return_value;
+			return Result;
 		}
 
 		public static TMetaObject GetMetaObject(object Obj)
@@ -1297,8 +1295,6 @@ namespace Elrevia.Delphi.Units
 
 		public static byte[] ConcatBytes([In] byte[] L, [In] byte[] R)
 		{
-			byte[] k__return_value;
-
 			int LLenL;
 			int LLenR;
 			byte[] Result = null;
@@ -1318,8 +1314,7 @@ namespace Elrevia.Delphi.Units
 					Array.Copy(R, 0, Result, LLenL, LLenR);
 				}
 			}
-			k__return_value = Result;
-			return k__return_value;
+			return Result;
 		}
 
 		public static byte[] CopyBytes([In] byte[] S, int Index1, int Count)
