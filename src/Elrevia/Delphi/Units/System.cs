@@ -247,7 +247,7 @@ namespace Elrevia.Delphi.Units
 			long result;
 			int Len;
 			long tmp;
-			int i = 0;
+			int Digit = 0;
 
 			result = 0;
 			Len = s == null ? 0 : s.Length;
@@ -321,22 +321,22 @@ namespace Elrevia.Delphi.Units
 										k = s[I - 1];
 										if ((k >= '0') && (k <= '9'))
 										{
-											i = s[I - 1] - '0';
+											Digit = s[I - 1] - '0';
 										}
 										else if ((k >= 'A') && (k <= 'F'))
 										{
-											i = s[I - 1] - 'A' + 10;
+											Digit = s[I - 1] - 'A' + 10;
 										}
 										else if ((k >= 'a') && (k <= 'f'))
 										{
-											i = s[I - 1] - 'a' + 10;
+											Digit = s[I - 1] - 'a' + 10;
 										}
 										else
 										{
 											break;
 										}
 
-										result = (result << 4) + i;
+										result = (result << 4) + Digit;
 										if (result > MaxValue)
 										{
 											result = MinValue - (MaxValue - result) - 1;
@@ -358,18 +358,18 @@ namespace Elrevia.Delphi.Units
 									do
 									{
 										k = s[I - 1];
-										if ((k >= '0') && (k <= '9')) i = s[I - 1] - '0';
+										if ((k >= '0') && (k <= '9')) Digit = s[I - 1] - '0';
 										else break;
 
 										if (NegVal)
 										{
-											tmp = (result * 10) - i;
+											tmp = (result * 10) - Digit;
 											if (tmp > result) break;
 											result = tmp;
 										}
 										else
 										{
-											tmp = (result * 10) + i;
+											tmp = (result * 10) + Digit;
 											if (tmp < result) break;
 											result = tmp;
 										}
@@ -417,7 +417,7 @@ namespace Elrevia.Delphi.Units
 			ulong result;
 			int Len;
 			ulong tmp;
-			int i = 0;
+			int Digit = 0;
 
 			result = 0;
 			Len = s == null ? 0 : s.Length;
@@ -481,22 +481,22 @@ namespace Elrevia.Delphi.Units
 										k = s[I - 1];
 										if ((k >= '0') && (k <= '9'))
 										{
-											i = s[I - 1] - '0';
+											Digit = s[I - 1] - '0';
 										}
 										else if ((k >= 'A') && (k <= 'F'))
 										{
-											i = s[I - 1] - 'A' + 10;
+											Digit = s[I - 1] - 'A' + 10;
 										}
 										else if ((k >= 'a') && (k <= 'f'))
 										{
-											i = s[I - 1] - 'a' + 10;
+											Digit = s[I - 1] - 'a' + 10;
 										}
 										else
 										{
 											break;
 										}
 
-										tmp = (result << 4) + ((ulong) i);
+										tmp = (result << 4) + ((ulong) Digit);
 										if (tmp < result) break;
 										result = tmp;
 
@@ -514,10 +514,10 @@ namespace Elrevia.Delphi.Units
 									do
 									{
 										k = s[I - 1];
-										if ((k >= '0') && (k <= '9')) i = s[I - 1] - '0';
+										if ((k >= '0') && (k <= '9')) Digit = s[I - 1] - '0';
 										else break;
 
-										tmp = (result * 10) + ((ulong) i);
+										tmp = (result * 10) + ((ulong) Digit);
 										if (tmp < result) break;
 										result = tmp;
 
