@@ -703,14 +703,14 @@ namespace Elrevia.Delphi.Units
 			long mantissa;
 			int exponent;
 			int sign;
-			int j;
+			int IntBit;
 			byte[] tmp;
 			byte[] tmp1;
 
 			byte[] Bytes = BitConverter.GetBytes(Value);
 			sign = Bytes[7] & 0x80;
 			exponent = ((Bytes[7] & 0x7F) << 4) | ((Bytes[6] & 0xF0) >> 4);
-			j = 0x80;
+			IntBit = 0x80;
 			mantissa = ((long)(Bytes[6] & 0x0F) << 48) | ((long) Bytes[5] << 40) | ((long) Bytes[4] << 32) | ((long) Bytes[3] << 24) | (Bytes[2] << 16) | (Bytes[1] << 8) | Bytes[0];
 			mantissa <<= 11;
 			if (exponent == 0x7FF)
@@ -719,7 +719,7 @@ namespace Elrevia.Delphi.Units
 			}
 			else if ((exponent == 0) && (mantissa == 0))
 			{
-				j = 0;
+				IntBit = 0;
 			}
 			else
 			{
@@ -750,7 +750,7 @@ namespace Elrevia.Delphi.Units
 			BitConverter.GetBytes(mantissa).CopyTo(k__return_value, 0);
 			k__return_value[9] = (byte) ((sign | (exponent >> 8)) & 0xFF);
 			k__return_value[8] = (byte)(exponent & 0xFF);
-			k__return_value[7] = (byte)(j | k__return_value[7]);
+			k__return_value[7] = (byte)(IntBit | k__return_value[7]);
 
 			return k__return_value;
 		}
@@ -761,18 +761,18 @@ namespace Elrevia.Delphi.Units
 			int exponent;
 			long mantissa;
 			int sign;
-			int j;
+			int IntBit;
 
 			if (((Bytes != null) ? Bytes.Length : (0)) < 10) throw new ArgumentException();
 			sign = Bytes[9] & 0x80;
 			exponent = ((Bytes[9] & 0x7F) << 8) | Bytes[8];
-			j = (Bytes[7] & 0x80) >> 7;
+			IntBit = (Bytes[7] & 0x80) >> 7;
 			mantissa = ((long)(Bytes[7] & 0x7F) << 56) | ((long)Bytes[6] << 48) | ((long)Bytes[5] << 40) | ((long)Bytes[4] << 32) | ((long)Bytes[3] << 24) | (Bytes[2] << 16) | (Bytes[1] << 8) | Bytes[0];
 			if (exponent == 0)
 			{
 				k__return_value = 0;
 			}
-			else if (j == 0)
+			else if (IntBit == 0)
 			{
 				throw new NotSupportedException();
 			}
