@@ -100,7 +100,7 @@ namespace Elrevia
          public TOrdType OrdType()
          {
          	TOrdType Result;
-          switch(FTypeCode){ //nested case
+          switch(FTypeCode){
           case System.TypeCode.Int16:
            Result =  TOrdType.otSWord; 
            break;
@@ -136,7 +136,7 @@ namespace Elrevia
          public TFloatType FloatType()
          {
          	TFloatType Result;
-          switch(FTypeCode){ //nested case
+          switch(FTypeCode){
           case System.TypeCode.Single:
            Result =  TFloatType.ftSingle; 
            break;
@@ -183,7 +183,7 @@ namespace Elrevia
          public global::System.Type CompType()
          {
          	global::System.Type Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkSet:
            Result =  Elrevia.Vcl.Units.TypInfo.GetSetEnumType(FTypeInfo); 
            break;
@@ -199,7 +199,7 @@ namespace Elrevia
          public global::Elrevia.Delphi.ClassReference ClassType()
          {
          	global::Elrevia.Delphi.ClassReference Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkClass:
            Result =  global::Elrevia.Delphi.Units.System.GetMetaTypeObject(FTypeInfo.TypeHandle); 
            break;
@@ -214,7 +214,7 @@ namespace Elrevia
          public global::System.Type ParentInfo()
          {
          	global::System.Type Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkClass:
            if (global::Elrevia.Delphi.TObjectHelper.ClassParent(ClassType()) != null)
              Result =  global::Elrevia.Delphi.TObjectHelper.ClassInfo(global::Elrevia.Delphi.TObjectHelper.ClassParent(ClassType()));
@@ -251,12 +251,12 @@ namespace Elrevia
          public TMethodKind MethodKind()
          {
          	TMethodKind Result;
-          if (GetMethodParams()) { //nested if
-           if (ResultType() == null) { //nested if
+          if (GetMethodParams()) {
+           if (ResultType() == null) {
              Result =  Vcl.TMethodKind.mkProcedure; 
            } else 
              Result =  TMethodKind.mkFunction; 
-          } else { //nested block
+          } else {
              InvalidTypeInfoError(); 
              Result =  Vcl.TMethodKind.mkProcedure; 
            } 
@@ -266,9 +266,9 @@ namespace Elrevia
          public int ParamCount()
          {
          	int Result;
-          if (GetMethodParams()) { //nested if
+          if (GetMethodParams()) {
            Result = FParams != null ? FParams.Length : 0;
-          } else { //nested block
+          } else {
              InvalidTypeInfoError(); 
              Result =  0; 
            } 
@@ -281,13 +281,13 @@ namespace Elrevia
          public global::System.Reflection.ParameterInfo get_Param(int Index)
          {
          	global::System.Reflection.ParameterInfo Result = null;
-          if (GetMethodParams()) { //nested if
-           if (Index >= 0 && Index < ParamCount()) { //nested if
+          if (GetMethodParams()) {
+           if (Index >= 0 && Index < ParamCount()) {
              Result =  FParams[Index]; 
-           } else { //nested block
+           } else {
              InvalidIndexError(Index); 
            } 
-          } else { //nested block
+          } else {
              InvalidTypeInfoError(); 
            } 
            return Result;
