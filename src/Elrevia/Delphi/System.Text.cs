@@ -94,17 +94,7 @@ namespace Elrevia.Delphi
 
 		public bool Eof()
 		{
-			int flag;
-			if (Reader != null && Reader.Peek() == -1)
-			{
-				flag = 1;
-			}
-			else
-			{
-				flag = 0;
-			}
-			bool _result = flag != 0;
-			return _result;
+			return Reader != null && Reader.Peek() == -1;
 		}
 
 		public bool Eoln()
@@ -150,17 +140,7 @@ namespace Elrevia.Delphi
 				c = Reader.Peek();
 				ch = (char)c;
 			}
-			int flag;
-			if (ch != '\u001a' && c != -1)
-			{
-				flag = 0;
-			}
-			else
-			{
-				flag = 1;
-			}
-			bool _result = flag != 0;
-			return _result;
+			return ch == '\u001a' || c == -1;
 		}
 
 		public bool SeekEoln()
@@ -190,8 +170,7 @@ namespace Elrevia.Delphi
 
 		public AnsiChar ReadAnsiChar()
 		{
-			AnsiChar _result = (AnsiChar)(byte)ReadWideChar();
-			return _result;
+			return (AnsiChar)(byte)ReadWideChar();
 		}
 
 		public char ReadWideChar()
@@ -452,8 +431,7 @@ namespace Elrevia.Delphi
 
 		public Text WriteAnsiChar(AnsiChar Ch, int Width)
 		{
-			Text _result = WriteWideChar((char)(byte)Ch, Width);
-			return _result;
+			return WriteWideChar((char)(byte)Ch, Width);
 		}
 
 		public Text WriteWideChar(char Ch, int Width)
@@ -470,8 +448,7 @@ namespace Elrevia.Delphi
 			{
 				Units.System.SetInOutRes(105);
 			}
-			Text _result = this;
-			return _result;
+			return this;
 		}
 
 		public Text WriteBoolean(bool Val, int Width)
@@ -490,8 +467,7 @@ namespace Elrevia.Delphi
 
 		public Text WriteInteger(int Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public Text WriteWideString([In] string S, int Width)
@@ -508,20 +484,17 @@ namespace Elrevia.Delphi
 			{
 				Units.System.SetInOutRes(105);
 			}
-			Text _result = this;
-			return _result;
+			return this;
 		}
 
 		public Text WriteAnsiString([In] AnsiString S, int Width)
 		{
-			Text _result = WriteWideString(Units.System.BytesToAnsiString(S.Data), Width);
-			return _result;
+			return WriteWideString(Units.System.BytesToAnsiString(S.Data), Width);
 		}
 
 		public Text WriteShortString([In] ShortString s, int Width)
 		{
-			Text _result = WriteWideString(Units.System.BytesToString(s.Data), Width);
-			return _result;
+			return WriteWideString(Units.System.BytesToString(s.Data), Width);
 		}
 
 		public Text WriteFloat(double Val, int Width, int Prec)
@@ -540,14 +513,12 @@ namespace Elrevia.Delphi
 
 		public Text WriteInt64(long Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public Text WriteUInt64(ulong Val, int Width)
 		{
-			Text _result = WriteWideString(Convert.ToString(Val), Width);
-			return _result;
+			return WriteWideString(Convert.ToString(Val), Width);
 		}
 
 		public void WriteLn()
@@ -585,7 +556,7 @@ namespace Elrevia.Delphi
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public class EFileNotFoundFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotFound.EFileNotFoundFactory Instance5;
+			public static new EFileNotFound.EFileNotFoundFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -612,7 +583,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotFoundFactory()
 			{
-				EFileNotFound.EFileNotFoundFactory.Instance5 = new EFileNotFound.EFileNotFoundFactory();
+				EFileNotFound.EFileNotFoundFactory.Instance = new EFileNotFound.EFileNotFoundFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotFound).TypeHandle);
 			}
 		}
@@ -698,7 +669,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EInvalidFilenameFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EInvalidFilename.EInvalidFilenameFactory Instance8;
+			public static new EInvalidFilename.EInvalidFilenameFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -725,7 +696,7 @@ namespace Elrevia.Delphi
 			}
 			static EInvalidFilenameFactory()
 			{
-				EInvalidFilename.EInvalidFilenameFactory.Instance8 = new EInvalidFilename.EInvalidFilenameFactory();
+				EInvalidFilename.EInvalidFilenameFactory.Instance = new EInvalidFilename.EInvalidFilenameFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EInvalidFilename).TypeHandle);
 			}
 		}
@@ -755,7 +726,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class ETooManyOpenFilesFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static ETooManyOpenFiles.ETooManyOpenFilesFactory Instance9;
+			public static new ETooManyOpenFiles.ETooManyOpenFilesFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -782,7 +753,7 @@ namespace Elrevia.Delphi
 			}
 			static ETooManyOpenFilesFactory()
 			{
-				ETooManyOpenFiles.ETooManyOpenFilesFactory.Instance9 = new ETooManyOpenFiles.ETooManyOpenFilesFactory();
+				ETooManyOpenFiles.ETooManyOpenFilesFactory.Instance = new ETooManyOpenFiles.ETooManyOpenFilesFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(ETooManyOpenFiles).TypeHandle);
 			}
 		}
@@ -812,7 +783,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EAccessDeniedFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EAccessDenied.EAccessDeniedFactory Instance2;
+			public static new EAccessDenied.EAccessDeniedFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -839,7 +810,7 @@ namespace Elrevia.Delphi
 			}
 			static EAccessDeniedFactory()
 			{
-				EAccessDenied.EAccessDeniedFactory.Instance2 = new EAccessDenied.EAccessDeniedFactory();
+				EAccessDenied.EAccessDeniedFactory.Instance = new EAccessDenied.EAccessDeniedFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EAccessDenied).TypeHandle);
 			}
 		}
@@ -869,7 +840,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EEndOfFileFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EEndOfFile.EEndOfFileFactory Instance4;
+			public static new EEndOfFile.EEndOfFileFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -896,7 +867,7 @@ namespace Elrevia.Delphi
 			}
 			static EEndOfFileFactory()
 			{
-				EEndOfFile.EEndOfFileFactory.Instance4 = new EEndOfFile.EEndOfFileFactory();
+				EEndOfFile.EEndOfFileFactory.Instance = new EEndOfFile.EEndOfFileFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EEndOfFile).TypeHandle);
 			}
 		}
@@ -926,7 +897,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EDiskFullFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EDiskFull.EDiskFullFactory Instance3;
+			public static new EDiskFull.EDiskFullFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -953,7 +924,7 @@ namespace Elrevia.Delphi
 			}
 			static EDiskFullFactory()
 			{
-				EDiskFull.EDiskFullFactory.Instance3 = new EDiskFull.EDiskFullFactory();
+				EDiskFull.EDiskFullFactory.Instance = new EDiskFull.EDiskFullFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EDiskFull).TypeHandle);
 			}
 		}
@@ -983,7 +954,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EFileNotOpenForInputFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotOpenForInput.EFileNotOpenForInputFactory Instance6;
+			public static new EFileNotOpenForInput.EFileNotOpenForInputFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -1010,7 +981,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotOpenForInputFactory()
 			{
-				EFileNotOpenForInput.EFileNotOpenForInputFactory.Instance6 = new EFileNotOpenForInput.EFileNotOpenForInputFactory();
+				EFileNotOpenForInput.EFileNotOpenForInputFactory.Instance = new EFileNotOpenForInput.EFileNotOpenForInputFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForInput).TypeHandle);
 			}
 		}
@@ -1040,7 +1011,7 @@ namespace Elrevia.Delphi
 		[System.CLSCompliant(false)]
 		public class EFileNotOpenForOutputFactory : ERuntimeError.ERuntimeErrorFactory
 		{
-			public static EFileNotOpenForOutput.EFileNotOpenForOutputFactory Instance7;
+			public static new EFileNotOpenForOutput.EFileNotOpenForOutputFactory Instance;
 			
 			public virtual object Create()
 			{
@@ -1067,7 +1038,7 @@ namespace Elrevia.Delphi
 			}
 			static EFileNotOpenForOutputFactory()
 			{
-				EFileNotOpenForOutput.EFileNotOpenForOutputFactory.Instance7 = new EFileNotOpenForOutput.EFileNotOpenForOutputFactory();
+				EFileNotOpenForOutput.EFileNotOpenForOutputFactory.Instance = new EFileNotOpenForOutput.EFileNotOpenForOutputFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForOutput).TypeHandle);
 			}
 		}

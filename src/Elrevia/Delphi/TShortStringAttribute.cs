@@ -12,7 +12,7 @@ namespace Elrevia.Delphi
       }
 
       [global::System.ComponentModel.Browsable(false)]
-      public byte Size { get { byte Result;  Result =  FSize; return Result;} }
+      public byte Size { get { return FSize; } }
 
       /// <exclude/>
       [global::System.CLSCompliant(false)]
@@ -80,7 +80,7 @@ namespace Elrevia
 
          internal void InvalidIndexError(int Index)
          {
-            throw Elrevia.Vcl.EPropertyError.CreateFmt(Elrevia.Vcl.EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory.Instance10, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
+            throw Elrevia.Vcl.EPropertyError.CreateFmt(Elrevia.Vcl.EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[]{Index});
          }
 
 
@@ -94,15 +94,13 @@ namespace Elrevia
 
          public TTypeKind TypeKind()
          {
-         	TTypeKind Result;
-           Result =  FTypeKind; 
-           return Result;
+           return FTypeKind;
          }
 
          public TOrdType OrdType()
          {
          	TOrdType Result;
-          switch(FTypeCode){ //nested case
+          switch(FTypeCode){
           case System.TypeCode.Int16:
            Result =  TOrdType.otSWord; 
            break;
@@ -132,15 +130,13 @@ namespace Elrevia
 
          public string EnumUnitName()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public TFloatType FloatType()
          {
          	TFloatType Result;
-          switch(FTypeCode){ //nested case
+          switch(FTypeCode){
           case System.TypeCode.Single:
            Result =  TFloatType.ftSingle; 
            break;
@@ -164,16 +160,12 @@ namespace Elrevia
 
          public long MinInt64Value()
          {
-         	long Result;
-           Result =  MinValue(); 
-           return Result;
+           return MinValue();
          }
 
          public long MaxInt64Value()
          {
-         	long Result;
-           Result =  MaxValue(); 
-           return Result;
+           return MaxValue();
          }
 
          public byte MaxLength()
@@ -191,7 +183,7 @@ namespace Elrevia
          public global::System.Type CompType()
          {
          	global::System.Type Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkSet:
            Result =  Elrevia.Vcl.Units.TypInfo.GetSetEnumType(FTypeInfo); 
            break;
@@ -207,7 +199,7 @@ namespace Elrevia
          public global::Elrevia.Delphi.ClassReference ClassType()
          {
          	global::Elrevia.Delphi.ClassReference Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkClass:
            Result =  global::Elrevia.Delphi.Units.System.GetMetaTypeObject(FTypeInfo.TypeHandle); 
            break;
@@ -222,7 +214,7 @@ namespace Elrevia
          public global::System.Type ParentInfo()
          {
          	global::System.Type Result;
-          switch(FTypeKind){ //nested case
+          switch(FTypeKind){
           case Vcl.TTypeKind.tkClass:
            if (global::Elrevia.Delphi.TObjectHelper.ClassParent(ClassType()) != null)
              Result =  global::Elrevia.Delphi.TObjectHelper.ClassInfo(global::Elrevia.Delphi.TObjectHelper.ClassParent(ClassType()));
@@ -239,9 +231,7 @@ namespace Elrevia
 
          public short PropCount()
          {
-         	short Result;
-           Result =  (short)Elrevia.Vcl.Units.TypInfo.GetArrayListOfBrowsableProps(FTypeInfo).Count; 
-           return Result;
+           return (short)Elrevia.Vcl.Units.TypInfo.GetArrayListOfBrowsableProps(FTypeInfo).Count;
          }
 
          public string UnitName()
@@ -261,12 +251,12 @@ namespace Elrevia
          public TMethodKind MethodKind()
          {
          	TMethodKind Result;
-          if (GetMethodParams()) { //nested if
-           if (ResultType() == null) { //nested if
+          if (GetMethodParams()) {
+           if (ResultType() == null) {
              Result =  Vcl.TMethodKind.mkProcedure; 
            } else 
              Result =  TMethodKind.mkFunction; 
-          } else { //nested block
+          } else {
              InvalidTypeInfoError(); 
              Result =  Vcl.TMethodKind.mkProcedure; 
            } 
@@ -276,9 +266,9 @@ namespace Elrevia
          public int ParamCount()
          {
          	int Result;
-          if (GetMethodParams()) { //nested if
-           int realResult = FParams != null ? FParams.Length : 0; Result = realResult;
-          } else { //nested block
+          if (GetMethodParams()) {
+           Result = FParams != null ? FParams.Length : 0;
+          } else {
              InvalidTypeInfoError(); 
              Result =  0; 
            } 
@@ -287,17 +277,17 @@ namespace Elrevia
 
          [global::System.Runtime.CompilerServices.IndexerName("Params")]
          [global::System.ComponentModel.Browsable(false)]
-         public global::System.Reflection.ParameterInfo this[int Index] { get { global::System.Reflection.ParameterInfo Result;  Result = get_Param(Index); return Result;} }
+         public global::System.Reflection.ParameterInfo this[int Index] { get { return get_Param(Index); } }
          public global::System.Reflection.ParameterInfo get_Param(int Index)
          {
          	global::System.Reflection.ParameterInfo Result = null;
-          if (GetMethodParams()) { //nested if
-           if (Index >= 0 && Index < ParamCount()) { //nested if
+          if (GetMethodParams()) {
+           if (Index >= 0 && Index < ParamCount()) {
              Result =  FParams[Index]; 
-           } else { //nested block
+           } else {
              InvalidIndexError(Index); 
            } 
-          } else { //nested block
+          } else {
              InvalidTypeInfoError(); 
            } 
            return Result;
@@ -356,9 +346,7 @@ namespace Elrevia
 
          public string ParamTypeName(int Index)
          {
-         	string Result;
-           Result = Elrevia.Vcl.Units.TypInfo.TypeToName(ParamType(Index)); 
-           return Result;
+           return Elrevia.Vcl.Units.TypInfo.TypeToName(ParamType(Index));
          }
 
          public global::System.Type ResultType()
@@ -390,16 +378,12 @@ namespace Elrevia
 
          public string ResultTypeName()
          {
-         	string Result;
-           Result = Elrevia.Vcl.Units.TypInfo.TypeToName(ResultType()); 
-           return Result;
+           return Elrevia.Vcl.Units.TypInfo.TypeToName(ResultType());
          }
 
          public string IntfUnit()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public global::System.Guid Guid()
@@ -414,9 +398,7 @@ namespace Elrevia
 
          public string DynUnitName()
          {
-         	string Result;
-           Result =  UnitName(); 
-           return Result;
+           return UnitName();
          }
 
          public void Free()
@@ -605,7 +587,7 @@ namespace Elrevia
          [global::System.CLSCompliant(false)]
          public class TypeInfoIndexErrorFactory : global::Elrevia.Vcl.EPropertyTypeInfoError.TypeInfoErrorFactory
          {
-           public static EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory Instance10;
+           public static new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory Instance;
            
            public TypeInfoIndexErrorFactory(): base()
            {
@@ -615,7 +597,7 @@ namespace Elrevia
 
            static TypeInfoIndexErrorFactory()
            {
-             Instance10 = new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory();
+             Instance = new EPropertyTypeInfoIndexError.TypeInfoIndexErrorFactory();
              global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EPropertyTypeInfoIndexError).TypeHandle);
            }
            public override global::System.Object CreateInstance()

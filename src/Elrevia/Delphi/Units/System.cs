@@ -97,7 +97,7 @@ namespace Elrevia.Delphi.Units
 		{
 			string k__return_value;
 			ResourceManager tmp = default;
-			Assembly asAss;
+			Assembly LAssembly;
 			Hashtable tmpResourceManagers;
 
 			if (ResourceManagers == null)
@@ -116,15 +116,15 @@ namespace Elrevia.Delphi.Units
 				}
 				ResourceManagers = new Hashtable();
 			}
-			asAss = AType.Assembly;
-			tmp = ResourceManagers[ (object) asAss] as ResourceManager;
+			LAssembly = AType.Assembly;
+			tmp = ResourceManagers[LAssembly] as ResourceManager;
 			if (tmp == null)
 			{
-				tmp = new ResourceManager("_ResourceStrings", asAss);
+				tmp = new ResourceManager("_ResourceStrings", LAssembly);
 				tmpResourceManagers = ResourceManagers.Clone() as Hashtable;
-				if (! tmpResourceManagers.Contains(asAss))
+				if (! tmpResourceManagers.Contains(LAssembly))
 				{
-					tmpResourceManagers.Add(asAss, tmp);
+					tmpResourceManagers.Add(LAssembly, tmp);
 				}
 				ResourceManagers = tmpResourceManagers;
 			}
@@ -247,7 +247,7 @@ namespace Elrevia.Delphi.Units
 			long result;
 			int Len;
 			long tmp;
-			int i = 0;
+			int Digit = 0;
 
 			result = 0;
 			Len = s == null ? 0 : s.Length;
@@ -262,7 +262,7 @@ namespace Elrevia.Delphi.Units
 					I++;
 				}
 				bool NegVal = false;
-				bool ValNotEmpty = true;
+				bool ValEmpty = true;
 				if (I > Len)
 				{
 					Code = I;
@@ -284,24 +284,24 @@ namespace Elrevia.Delphi.Units
 					}
 					else
 					{
-						bool _Start = s[I - 1] == '$';
+						bool IsHex = s[I - 1] == '$';
 						int k;
 						switch (s[I - 1])
 						{
 							case '$':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case '0':
-								_Start = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
-								if (_Start) I += 2;
+								IsHex = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
+								if (IsHex) I += 2;
 								break;
 							case 'X':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case 'x':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 						}
@@ -311,7 +311,7 @@ namespace Elrevia.Delphi.Units
 						}
 						else
 						{
-							if (_Start)
+							if (IsHex)
 							{
 								int Start = I;
 								if (I <= Len)
@@ -321,22 +321,22 @@ namespace Elrevia.Delphi.Units
 										k = s[I - 1];
 										if ((k >= '0') && (k <= '9'))
 										{
-											i = s[I - 1] - '0';
+											Digit = s[I - 1] - '0';
 										}
 										else if ((k >= 'A') && (k <= 'F'))
 										{
-											i = s[I - 1] - 'A' + 10;
+											Digit = s[I - 1] - 'A' + 10;
 										}
 										else if ((k >= 'a') && (k <= 'f'))
 										{
-											i = s[I - 1] - 'a' + 10;
+											Digit = s[I - 1] - 'a' + 10;
 										}
 										else
 										{
 											break;
 										}
 
-										result = (result << 4) + i;
+										result = (result << 4) + Digit;
 										if (result > MaxValue)
 										{
 											result = MinValue - (MaxValue - result) - 1;
@@ -347,7 +347,7 @@ namespace Elrevia.Delphi.Units
 										}
 										I++;
 										if (I - Start >= MaxHexLen) break;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
@@ -358,18 +358,18 @@ namespace Elrevia.Delphi.Units
 									do
 									{
 										k = s[I - 1];
-										if ((k >= '0') && (k <= '9')) i = s[I - 1] - '0';
+										if ((k >= '0') && (k <= '9')) Digit = s[I - 1] - '0';
 										else break;
 
 										if (NegVal)
 										{
-											tmp = (result * 10) - i;
+											tmp = (result * 10) - Digit;
 											if (tmp > result) break;
 											result = tmp;
 										}
 										else
 										{
-											tmp = (result * 10) + i;
+											tmp = (result * 10) + Digit;
 											if (tmp < result) break;
 											result = tmp;
 										}
@@ -385,7 +385,7 @@ namespace Elrevia.Delphi.Units
 										}
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 								if (result != 0)
@@ -393,7 +393,7 @@ namespace Elrevia.Delphi.Units
 									if (NegVal != (result < 0)) I--;
 								}
 							}
-							if ((I > Len) && !ValNotEmpty)
+							if ((I > Len) && !ValEmpty)
 							{
 								Code = 0;
 							}
@@ -417,7 +417,7 @@ namespace Elrevia.Delphi.Units
 			ulong result;
 			int Len;
 			ulong tmp;
-			int i = 0;
+			int Digit = 0;
 
 			result = 0;
 			Len = s == null ? 0 : s.Length;
@@ -438,8 +438,8 @@ namespace Elrevia.Delphi.Units
 				else
 				{
 					if (s[I - 1] == '+') I++;
-					bool ValNotEmpty = true;
-					bool _Start = false;
+					bool ValEmpty = true;
+					bool IsHex = false;
 					if (I > Len)
 					{
 						Code = I;
@@ -450,19 +450,19 @@ namespace Elrevia.Delphi.Units
 						switch (s[I - 1])
 						{
 							case '$':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case '0':
-								_Start = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
-								if (_Start) I += 2;
+								IsHex = (I < Len) && ((s[I + 1 - 1] == 'X') || (s[I + 1 - 1] == 'x'));
+								if (IsHex) I += 2;
 								break;
 							case 'X':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 							case 'x':
-								_Start = true;
+								IsHex = true;
 								I++;
 								break;
 						}
@@ -472,7 +472,7 @@ namespace Elrevia.Delphi.Units
 						}
 						else
 						{
-							if (_Start)
+							if (IsHex)
 							{
 								if (I <= Len)
 								{
@@ -481,29 +481,29 @@ namespace Elrevia.Delphi.Units
 										k = s[I - 1];
 										if ((k >= '0') && (k <= '9'))
 										{
-											i = s[I - 1] - '0';
+											Digit = s[I - 1] - '0';
 										}
 										else if ((k >= 'A') && (k <= 'F'))
 										{
-											i = s[I - 1] - 'A' + 10;
+											Digit = s[I - 1] - 'A' + 10;
 										}
 										else if ((k >= 'a') && (k <= 'f'))
 										{
-											i = s[I - 1] - 'a' + 10;
+											Digit = s[I - 1] - 'a' + 10;
 										}
 										else
 										{
 											break;
 										}
 
-										tmp = (result << 4) + ((ulong) i);
+										tmp = (result << 4) + ((ulong) Digit);
 										if (tmp < result) break;
 										result = tmp;
 
 										if (result > MaxValue) break;
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
@@ -514,21 +514,21 @@ namespace Elrevia.Delphi.Units
 									do
 									{
 										k = s[I - 1];
-										if ((k >= '0') && (k <= '9')) i = s[I - 1] - '0';
+										if ((k >= '0') && (k <= '9')) Digit = s[I - 1] - '0';
 										else break;
 
-										tmp = (result * 10) + ((ulong) i);
+										tmp = (result * 10) + ((ulong) Digit);
 										if (tmp < result) break;
 										result = tmp;
 
 										if (result > MaxValue) break;
 
 										I++;
-										ValNotEmpty = false;
+										ValEmpty = false;
 									} while (I <= Len);
 								}
 							}
-							if ((I > Len) && !ValNotEmpty)
+							if ((I > Len) && !ValEmpty)
 							{
 								Code = 0;
 							}
@@ -615,7 +615,6 @@ namespace Elrevia.Delphi.Units
 		public static byte[] PlatformBytesOf([In] string Value)
 		{
 			byte[] k__return_value = default;
-			byte[] __RT1__;
 			byte[] tmp;
 			byte[] tmp1;
 
@@ -634,14 +633,13 @@ namespace Elrevia.Delphi.Units
 			{
 				tmp = k__return_value;
 				tmp1 = new byte[0];
-				__RT1__ = tmp1;
 				if (tmp != null)
 				{
 					int LCount;
 					if ((LCount = tmp.Length) > 0) LCount = 0;
 					if (LCount > 0)
 					{
-						Array.Copy(tmp, __RT1__, LCount);
+						Array.Copy(tmp, tmp1, LCount);
 					}
 				}
 				k__return_value = tmp1;
@@ -657,11 +655,11 @@ namespace Elrevia.Delphi.Units
 			{
 				if (Marshal.SystemDefaultCharSize == 1)
 				{
-					k__return_value = AnsiEncoding.GetString(Value, 0, ((Value != null) ? Value.Length : (0)) - 1 + 1);
+					k__return_value = AnsiEncoding.GetString(Value, 0, Value.Length);
 				}
 				else
 				{
-					k__return_value = Encoding.Unicode.GetString(Value, 0, ((Value != null) ? Value.Length : (0)) - 1 + 1);
+					k__return_value = Encoding.Unicode.GetString(Value, 0, Value.Length);
 				}
 			}
 			else
@@ -674,7 +672,6 @@ namespace Elrevia.Delphi.Units
 		public static byte[] WideBytesOf([In] string Value)
 		{
 			byte[] k__return_value = default;
-			byte[] __RT2__;
 			byte[] tmp;
 			byte[] tmp1;
 
@@ -686,14 +683,13 @@ namespace Elrevia.Delphi.Units
 			{
 				tmp = k__return_value;
 				tmp1 = new byte[0];
-				__RT2__ = tmp1;
 				if (tmp != null)
 				{
 					int LCount;
 					if ((LCount = tmp.Length) > 0) LCount = 0;
 					if (LCount > 0)
 					{
-						Array.Copy(tmp, __RT2__, LCount);
+						Array.Copy(tmp, tmp1, LCount);
 					}
 				}
 				k__return_value = tmp1;
@@ -707,15 +703,14 @@ namespace Elrevia.Delphi.Units
 			long mantissa;
 			int exponent;
 			int sign;
-			int j;
+			int IntBit;
 			byte[] tmp;
-			byte[] __RT3__;
 			byte[] tmp1;
 
 			byte[] Bytes = BitConverter.GetBytes(Value);
 			sign = Bytes[7] & 0x80;
 			exponent = ((Bytes[7] & 0x7F) << 4) | ((Bytes[6] & 0xF0) >> 4);
-			j = 0x80;
+			IntBit = 0x80;
 			mantissa = ((long)(Bytes[6] & 0x0F) << 48) | ((long) Bytes[5] << 40) | ((long) Bytes[4] << 32) | ((long) Bytes[3] << 24) | (Bytes[2] << 16) | (Bytes[1] << 8) | Bytes[0];
 			mantissa <<= 11;
 			if (exponent == 0x7FF)
@@ -724,7 +719,7 @@ namespace Elrevia.Delphi.Units
 			}
 			else if ((exponent == 0) && (mantissa == 0))
 			{
-				j = 0;
+				IntBit = 0;
 			}
 			else
 			{
@@ -742,21 +737,20 @@ namespace Elrevia.Delphi.Units
 			}
 			tmp = k__return_value;
 			tmp1 = new byte[10];
-			__RT3__ = tmp1;
 			if (tmp != null)
 			{
 				int LCount;
 				if ((LCount = tmp.Length) > 10) LCount = 10;
 				if (LCount > 0)
 				{
-					Array.Copy(tmp, __RT3__, LCount);
+					Array.Copy(tmp, tmp1, LCount);
 				}
 			}
 			k__return_value = tmp1;
 			BitConverter.GetBytes(mantissa).CopyTo(k__return_value, 0);
 			k__return_value[9] = (byte) ((sign | (exponent >> 8)) & 0xFF);
 			k__return_value[8] = (byte)(exponent & 0xFF);
-			k__return_value[7] = (byte)(j | k__return_value[7]);
+			k__return_value[7] = (byte)(IntBit | k__return_value[7]);
 
 			return k__return_value;
 		}
@@ -767,18 +761,18 @@ namespace Elrevia.Delphi.Units
 			int exponent;
 			long mantissa;
 			int sign;
-			int j;
+			int IntBit;
 
 			if (((Bytes != null) ? Bytes.Length : (0)) < 10) throw new ArgumentException();
 			sign = Bytes[9] & 0x80;
 			exponent = ((Bytes[9] & 0x7F) << 8) | Bytes[8];
-			j = (Bytes[7] & 0x80) >> 7;
+			IntBit = (Bytes[7] & 0x80) >> 7;
 			mantissa = ((long)(Bytes[7] & 0x7F) << 56) | ((long)Bytes[6] << 48) | ((long)Bytes[5] << 40) | ((long)Bytes[4] << 32) | ((long)Bytes[3] << 24) | (Bytes[2] << 16) | (Bytes[1] << 8) | Bytes[0];
 			if (exponent == 0)
 			{
 				k__return_value = 0;
 			}
-			else if (j == 0)
+			else if (IntBit == 0)
 			{
 				throw new NotSupportedException();
 			}
@@ -826,14 +820,12 @@ namespace Elrevia.Delphi.Units
 
 		public static void RaiseInOutError()
 		{
-			int k__loc0n;
-			int k__loc0 = InOutRes;
+			int ErrorCode = InOutRes;
 
-			if (k__loc0 != 0)
+			if (ErrorCode != 0)
 			{
 				InOutRes = 0;
-				k__loc0n = k__loc0;
-				switch (k__loc0n)
+				switch (ErrorCode)
 				{
 					case 2:
 						throw new EFileNotFound(GetResourceString(typeof(System), SFileNotFound));
@@ -854,7 +846,7 @@ namespace Elrevia.Delphi.Units
 					case 106:
 						throw new EInvalidInput(GetResourceString(typeof(System), SInvalidInput));
 					default:
-						throw new ERuntimeError(String.Format(GetResourceString(typeof(System), sRuntimeErrorCode), k__loc0));
+						throw new ERuntimeError(String.Format(GetResourceString(typeof(System), sRuntimeErrorCode), ErrorCode));
 				}
 			}
 		}
@@ -924,18 +916,16 @@ namespace Elrevia.Delphi.Units
 			object[] ConstructorParams = default;
 			object[] tmp;
 			object[] tmp1;
-			object[] __RT4__;
 
 			tmp = ConstructorParams;
 			tmp1 = new object[0];
-			__RT4__ = tmp1;
 			if (tmp != null)
 			{
 				int LCount;
 				if ((LCount = tmp.Length) > 0) LCount = 0;
 				if (LCount > 0)
 				{
-					Array.Copy(tmp, __RT4__, LCount);
+					Array.Copy(tmp, tmp1, LCount);
 				}
 			}
 			ConstructorParams = tmp1;
@@ -970,7 +960,6 @@ namespace Elrevia.Delphi.Units
 
 		public static TMetaObject GetMetaTypeObject(RuntimeTypeHandle ATypeHandle)
 		{
-			TMetaObject k__return_value;
 			TMetaObject Result = default;
 			string Names;
 			Type LType;
@@ -1010,8 +999,8 @@ namespace Elrevia.Delphi.Units
 					C = LType.BaseType;
 					if (C != null)
 					{
-						var b = GetMetaTypeObject(C.TypeHandle);
-						C = b.GetType();
+						var ParentMeta = GetMetaTypeObject(C.TypeHandle);
+						C = ParentMeta.GetType();
 						if (C.IsSubclassOf(typeof(TMetaObject)))
 						{
 							var ConstructorInfo = C.GetConstructor(Type.EmptyTypes);
@@ -1029,8 +1018,7 @@ namespace Elrevia.Delphi.Units
 				}
 				AddtoMetaTypeMap(ATypeHandle, Result);
 			}
-			k__return_value = Result;
-			return k__return_value;
+			return Result;
 		}
 
 		public static TMetaObject GetMetaObject(object Obj)
@@ -1098,10 +1086,10 @@ namespace Elrevia.Delphi.Units
 
 			ulong Dest = Src;
 
-			if (sHi - sLo < 8) Dest &= (ulong)~(ulong.MaxValue << (sHi - sLo << 3));
+			if (sHi - sLo < 8) Dest &= ~(ulong.MaxValue << (sHi - sLo << 3));
 			if (sLo >= dLo) Dest = Dest << (sLo - dLo << 3);
 			else Dest = Dest >> (dLo - sLo << 3);
-			if (dHi - dLo < 8) Dest &= (ulong)~(ulong.MaxValue << (dHi - dLo << 3));
+			if (dHi - dLo < 8) Dest &= ~(ulong.MaxValue << (dHi - dLo << 3));
 			k__return_value = Dest;
 
 			return k__return_value;
@@ -1307,8 +1295,6 @@ namespace Elrevia.Delphi.Units
 
 		public static byte[] ConcatBytes([In] byte[] L, [In] byte[] R)
 		{
-			byte[] k__return_value;
-
 			int LLenL;
 			int LLenR;
 			byte[] Result = null;
@@ -1328,8 +1314,7 @@ namespace Elrevia.Delphi.Units
 					Array.Copy(R, 0, Result, LLenL, LLenR);
 				}
 			}
-			k__return_value = Result;
-			return k__return_value;
+			return Result;
 		}
 
 		public static byte[] CopyBytes([In] byte[] S, int Index1, int Count)
@@ -1492,8 +1477,7 @@ namespace Elrevia.Delphi.Units
 			ClearString(ref k__return_value);
 			if (Val != null)
 			{
-				byte[] tmp = Val;
-				k__return_value = AnsiEncoding.GetString(tmp, 0, ((tmp != null) ? tmp.Length : (0)) - 1 + 1);
+				k__return_value = AnsiEncoding.GetString(Val, 0, Val.Length);
 			}
 
 			return k__return_value;
