@@ -22,118 +22,95 @@ namespace Elrevia.Vcl.Units
 		}
 		public static bool StartsStr([In] string ASubText, [In] string AText)
 		{
-			int b;
-			if (Elrevia.Delphi.Units.System.CompareStrings(AText, null) == 0 || !AText.StartsWith(ASubText))
-			{
-				b = 0;
-			}
-			else
-			{
-				b = 1;
-			}
-			bool a = b != 0;
-			return a;
+			return Elrevia.Delphi.Units.System.CompareStrings(AText, null) != 0 && AText.StartsWith(ASubText);
 		}
 		public static bool EndsStr([In] string ASubText, [In] string AText)
 		{
-			int b;
-			if (Elrevia.Delphi.Units.System.CompareStrings(AText, null) == 0 || !AText.EndsWith(ASubText))
-			{
-				b = 0;
-			}
-			else
-			{
-				b = 1;
-			}
-			bool a = b != 0;
-			return a;
+			return Elrevia.Delphi.Units.System.CompareStrings(AText, null) != 0 && AText.EndsWith(ASubText);
 		}
 		public static string DupeString([In] string AText, int ACount)
 		{
-			StringBuilder a = new StringBuilder((AText?.Length ?? 0) * ACount);
+			StringBuilder LBuilder = new StringBuilder((AText?.Length ?? 0) * ACount);
 			if (ACount > 0)
 			{
 				do
 				{
-					a.Append(AText);
+					LBuilder.Append(AText);
 					ACount--;
 				}
 				while (ACount > 0);
 			}
-			string b = a.ToString();
-			return b;
+			return LBuilder.ToString();
 		}
 		public static int PosEx([In] string SubStr, [In] string S, [DefaultParameterValue(1)] int Offset)
 		{
-			int a;
+			int result;
 			if (Offset <= 0 || Elrevia.Delphi.Units.System.CompareStrings(S, null) == 0 || Offset > (S?.Length ?? 0))
 			{
-				a = 0;
+				result = 0;
 			}
 			else
 			{
-				a = S.IndexOf(SubStr, Offset - 1) + 1;
+				result = S.IndexOf(SubStr, Offset - 1) + 1;
 			}
-			return a;
+			return result;
 		}
 		internal static int GetSoundexCode(int AChar)
 		{
-			int a = 0;
+			int result = 0;
 			if (AChar >= 65 && AChar <= 122)
 			{
-				a = CSoundexTable[AChar - 65];
+				result = CSoundexTable[AChar - 65];
 			}
-			return a;
+			return result;
 		}
 		public static string Soundex([In] string AText, [DefaultParameterValue((TSoundexLength)4u)] TSoundexLength ALength)
 		{
-			int a, b, e, f;
-			string p = "";
+			int LCode, LLimit, LIndex, LLastCode;
+			string result = "";
 			if (Elrevia.Delphi.Units.System.CompareStrings(AText, "") != 0)
 			{
-				p = Elrevia.Delphi.Units.System.CharToString(Elrevia.Delphi.Units.System.UpCase(AText[0]));
-				f = GetSoundexCode(AText[0]);
-				int s = 2;
-				b = AText?.Length ?? 0;
-				e = s;
-				if (b >= e)
+				result = Elrevia.Delphi.Units.System.CharToString(Elrevia.Delphi.Units.System.UpCase(AText[0]));
+				LLastCode = GetSoundexCode(AText[0]);
+				int LFirst = 2;
+				LLimit = AText?.Length ?? 0;
+				LIndex = LFirst;
+				if (LLimit >= LIndex)
 				{
-					b++;
+					LLimit++;
 					do
 					{
-						a = GetSoundexCode(AText[e - 1]);
-						if (a > 0 && a != f)
+						LCode = GetSoundexCode(AText[LIndex - 1]);
+						if (LCode > 0 && LCode != LLastCode)
 						{
-							p = string.Concat(p, SysUtils.IntToStr(a));
-							if ((p?.Length ?? 0) == (int)(uint)ALength)
+							result = string.Concat(result, SysUtils.IntToStr(LCode));
+							if ((result?.Length ?? 0) == (int)ALength)
 							{
 								break;
 							}
 						}
-						if (a != -1)
+						if (LCode != -1)
 						{
-							f = a;
+							LLastCode = LCode;
 						}
-						e++;
+						LIndex++;
 					}
-					while (e != b);
+					while (LIndex != LLimit);
 				}
-				if ((p?.Length ?? 0) < (int)(uint)ALength)
+				if ((result?.Length ?? 0) < (int)ALength)
 				{
-					p = Elrevia.Delphi.Units.System.CopyString(string.Concat(p, DupeString("0", (int)(uint)ALength)), 1, (int)(uint)ALength);
+					result = Elrevia.Delphi.Units.System.CopyString(string.Concat(result, DupeString("0", (int)ALength)), 1, (int)ALength);
 				}
 			}
-			return p;
+			return result;
 		}
 		public static bool SoundexSimilar([In] string AText, [In] string AOther, [DefaultParameterValue((TSoundexLength)4u)] TSoundexLength ALength)
 		{
-			bool a = Elrevia.Delphi.Units.System.CompareStrings(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
-			return a;
+			return Elrevia.Delphi.Units.System.CompareStrings(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
 		}
 		public static bool SoundexProc([In] string AText, [In] string AOther)
 		{
-			bool a = SoundexSimilar(AText, AOther, (TSoundexLength)4u);
-			return a;
+			return SoundexSimilar(AText, AOther, (TSoundexLength)4u);
 		}
 		public static void InitializeStrUtils()
 		{
