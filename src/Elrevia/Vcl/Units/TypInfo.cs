@@ -58,12 +58,12 @@ namespace Elrevia.Vcl.Units
 				ATypeInfo = ATypeInfo.GetElementType();
 			}
 
-			object tempRefVar = TypeNames[(object) ATypeInfo];
+			object KnownName = TypeNames[ATypeInfo];
 
 			string Result;
-			if (tempRefVar != null)
+			if (KnownName != null)
 			{
-				Result = (string) tempRefVar;
+				Result = (string) KnownName;
 			}
 			else
 			{
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Units
 			object ElementAsSet;
 			object Result;
 
-			int Result2 = 0;
+			int SetBits = 0;
 
 			if (I <= Len)
 			{
@@ -336,7 +336,7 @@ namespace Elrevia.Vcl.Units
 
 						if (ElementAsSet != null)
 						{
-							Result2 |= Convert.ToInt32(ElementAsSet);
+							SetBits |= Convert.ToInt32(ElementAsSet);
 						}
 						else
 						{
@@ -348,7 +348,7 @@ namespace Elrevia.Vcl.Units
 				} while (I <= Len);
 			}
 
-			Result = Enum.ToObject(ATypeInfo, Result2);
+			Result = Enum.ToObject(ATypeInfo, SetBits);
 
 			if (Result == null)
 			{
@@ -484,12 +484,12 @@ namespace Elrevia.Vcl.Units
 		/// <returns>Returns the type of a property given a Type.</returns>
 		public static TTypeKind KindOf(Type ATypeInfo)
 		{
-			object obj = TypeKindCache[(object) ATypeInfo];
+			object CachedKind = TypeKindCache[ATypeInfo];
 
 			TTypeKind Result;
-			if (obj != null)
+			if (CachedKind != null)
 			{
-				Result = (TTypeKind) obj;
+				Result = (TTypeKind) CachedKind;
 			}
 			else
 			{
@@ -658,7 +658,7 @@ namespace Elrevia.Vcl.Units
 					Result = TTypeKind.tkUnknown;
 				}
 
-				TypInfo.TypeKindCache[(object) ATypeInfo] = (object) Result;
+				TypInfo.TypeKindCache[ATypeInfo] = Result;
 			}
 
 			return Result;
@@ -1874,12 +1874,12 @@ namespace Elrevia.Vcl.Units
 
 			TypInfo.ClearTypeInfoCache();
 			TypeNames = new Hashtable();
-			TypeNames[(object) typeof(string)] = (object) "string";
-			TypeNames[(object) typeof(System.SByte)] = (object) "ShortInt";
-			TypeNames[(object) typeof(System.Int16)] = (object) "SmallInt";
-			TypeNames[(object) typeof(System.Int32)] = (object) "Integer";
-			TypeNames[(object) typeof(System.UInt16)] = (object) "Word";
-			TypeNames[(object) typeof(System.UInt32)] = (object) "LongWord";
+			TypeNames[typeof(string)] = "string";
+			TypeNames[typeof(System.SByte)] = "ShortInt";
+			TypeNames[typeof(System.Int16)] = "SmallInt";
+			TypeNames[typeof(System.Int32)] = "Integer";
+			TypeNames[typeof(System.UInt16)] = "Word";
+			TypeNames[typeof(System.UInt32)] = "LongWord";
 		}
 	}
 }
