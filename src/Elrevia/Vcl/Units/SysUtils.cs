@@ -711,14 +711,14 @@ namespace Elrevia.Vcl.Units
 							Elrevia.Vcl.Units.SysUtils.ThrowInvalidFormat();
 						}
 						uint FirstAfterDot;
-						int BeforeDigits;
+						int PrecisionDigits;
 						if (Format[LPos - 1] == '.')
 						{
 							LPos = LPos + 1;
 							if (Format[LPos - 1] == '*')
 							{
 								FirstAfterDot = System.Convert.ToUInt32(Args[ArgIdx]);
-								BeforeDigits = -1;
+								PrecisionDigits = -1;
 								ArgIdx = ArgIdx + 1;
 								LPos = LPos + 1;
 							}
@@ -729,13 +729,13 @@ namespace Elrevia.Vcl.Units
 								{
 									LPos = LPos + 1;
 								}
-								BeforeDigits = LPos - (int) FirstAfterDot - 1;
+								PrecisionDigits = LPos - (int) FirstAfterDot - 1;
 							}
 						}
 						else
 						{
 							FirstAfterDot = 0;
-							BeforeDigits = 0;
+							PrecisionDigits = 0;
 						}
 						LToken.Append(':');
 						switch (Format[LPos - 1])
@@ -775,11 +775,11 @@ namespace Elrevia.Vcl.Units
 							Elrevia.Vcl.Units.SysUtils.ThrowInvalidFormat();
 							break;
 						}
-						if (BeforeDigits > 0)
+						if (PrecisionDigits > 0)
 						{
-							LToken.Append(Format, (int) FirstAfterDot, BeforeDigits);
+							LToken.Append(Format, (int) FirstAfterDot, PrecisionDigits);
 						}
-						else if (BeforeDigits < 0)
+						else if (PrecisionDigits < 0)
 						{
 							LToken.Append(FirstAfterDot);
 						}
@@ -1714,9 +1714,9 @@ namespace Elrevia.Vcl.Units
 						}
 						if (NewOverrideKey != null)
 						{
-							bool IsManaged = System.Reflection.Assembly.GetEntryAssembly() == null;
+							bool IsUnmanagedHost = System.Reflection.Assembly.GetEntryAssembly() == null;
 							string ModuleName;
-							if (IsManaged)
+							if (IsUnmanagedHost)
 							{
 								ModuleName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
 							}
@@ -1731,7 +1731,7 @@ namespace Elrevia.Vcl.Units
 							}
 							if (NewOverride is string && Elrevia.Delphi.Units.System.CompareStrings(NewOverride as string, "") != 0)
 							{
-								if (IsManaged)
+								if (IsUnmanagedHost)
 								{
 									Elrevia.Vcl.Units.SysUtils.OverrideUICulture = Elrevia.Vcl.Units.SysUtils.FindCultureByLang(NewOverride as string);
 								}
@@ -1785,7 +1785,7 @@ namespace Elrevia.Vcl.Units
 			Elrevia.Vcl.Units.SysUtils.GetFormatSettings();
 		}
 
-		private class ReservedSlots
+		private class SysUtilsTypeRefs
 		{
 			private Elrevia.Vcl.Units.TSysLocale TSysLocale;
 
