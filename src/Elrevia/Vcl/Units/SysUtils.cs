@@ -125,17 +125,7 @@ namespace Elrevia.Vcl.Units
 
 		public static bool CharInSet(char C, [System.Runtime.InteropServices.In]byte[] CharSet)
 		{
-			int LFlag;
-			if (C < 256u && Elrevia.Delphi.Units.System.TestSetBit(CharSet, (byte)C, 32))
-			{
-				LFlag = 1;
-			}
-			else
-			{
-				LFlag = 0;
-			}
-			bool result = LFlag != 0;
-			return result;
+			return C < 256u && Elrevia.Delphi.Units.System.TestSetBit(CharSet, (byte)C, 32);
 		}
 
 		public static string UpperCase([System.Runtime.InteropServices.In]string S, Elrevia.Vcl.TLocaleOptions LocaleOptions)
@@ -194,8 +184,7 @@ namespace Elrevia.Vcl.Units
 
 		public static int CompareText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2)
 		{
-			int result = Elrevia.Vcl.Units.SysUtils.InternalCompareText(S1, S2, System.Globalization.CultureInfo.CurrentCulture);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.InternalCompareText(S1, S2, System.Globalization.CultureInfo.CurrentCulture);
 		}
 
 		public static int CompareText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.TLocaleOptions LocaleOptions)
@@ -214,14 +203,12 @@ namespace Elrevia.Vcl.Units
 
 		public static bool SameText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2, Elrevia.Vcl.TLocaleOptions LocaleOptions)
 		{
-			bool result = Elrevia.Vcl.Units.SysUtils.CompareText(S1, S2, LocaleOptions) == 0;
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.CompareText(S1, S2, LocaleOptions) == 0;
 		}
 
 		public static int WideCompareText([System.Runtime.InteropServices.In]string S1, [System.Runtime.InteropServices.In]string S2)
 		{
-			int result = string.Compare(S1, S2, true);
-			return result;
+			return string.Compare(S1, S2, true);
 		}
 
 		public static string QuotedStr([System.Runtime.InteropServices.In]string S, char QuoteChar)
@@ -243,8 +230,7 @@ namespace Elrevia.Vcl.Units
 			}
 			SB.Insert(0, QuoteChar);
 			SB.Append(QuoteChar);
-			string result = SB.ToString();
-			return result;
+			return SB.ToString();
 		}
 
 		public static string DequotedStr([System.Runtime.InteropServices.In]string S, char QuoteChar, ref int p)
@@ -364,56 +350,45 @@ namespace Elrevia.Vcl.Units
 
 		public static string IntToStr(int Value)
 		{
-			string result = System.Convert.ToString(Value);
-			return result;
+			return System.Convert.ToString(Value);
 		}
 
 		public static int StrToIntDef([System.Runtime.InteropServices.In]string S, int Default)
 		{
-			int result;
 			int Result;
 			if (!Elrevia.Vcl.Units.SysUtils.TryStrToInt(S, out Result))
 			{
 				Result = Default;
 			}
-			result = Result;
-			return result;
+			return Result;
 		}
 
 		public static bool TryStrToInt([System.Runtime.InteropServices.In]string S, out int Value)
 		{
-			bool result;
 			int LCode = 0;
 			Value = Elrevia.Delphi.Units.System.ValInt32(S, ref LCode);
-			result = LCode == 0;
-			return result;
+			return LCode == 0;
 		}
 
 		public static bool TryStrToLongWord([System.Runtime.InteropServices.In]string S, out uint Value)
 		{
-			bool result;
 			int LCode = 0;
 			Value = Elrevia.Delphi.Units.System.ValUInt32(S, ref LCode);
-			result = LCode == 0;
-			return result;
+			return LCode == 0;
 		}
 
 		public static bool TryStrToInt64([System.Runtime.InteropServices.In]string S, out long Value)
 		{
-			bool result;
 			int LCode = 0;
 			Value = Elrevia.Delphi.Units.System.ValInt64(S, ref LCode);
-			result = LCode == 0;
-			return result;
+			return LCode == 0;
 		}
 
 		public static bool TryStrToUInt64([System.Runtime.InteropServices.In]string S, out ulong Value)
 		{
-			bool result;
 			int LCode = 0;
 			Value = Elrevia.Delphi.Units.System.ValUInt64(S, ref LCode);
-			result = LCode == 0;
-			return result;
+			return LCode == 0;
 		}
 
 		internal static void VerifyBoolStrArray()
@@ -462,14 +437,12 @@ namespace Elrevia.Vcl.Units
 
 		public static bool StrToBool([System.Runtime.InteropServices.In]string S, [System.Runtime.InteropServices.DefaultParameterValue(false)]bool StrOnlyTest)
 		{
-			bool result;
 			bool Result;
 			if (!Elrevia.Vcl.Units.SysUtils.TryStrToBool(S, out Result, StrOnlyTest))
 			{
 				Elrevia.Vcl.Units.SysUtils.ConvertErrorFmt(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidBoolean"), new object[]{S});
 			}
-			result = Result;
-			return result;
+			return Result;
 		}
 
 		internal static bool ContainsBoolStr([System.Runtime.InteropServices.In]ref Elrevia.Vcl.StringHolder Holder, [System.Runtime.InteropServices.In]params string[] aArray)
@@ -608,8 +581,7 @@ namespace Elrevia.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, true);
-			uint result = Elrevia.Vcl.Units.SysUtils.FormatBuf(ref Buffer, Format, FmtLen, Args, AFormat);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.FormatBuf(ref Buffer, Format, FmtLen, Args, AFormat);
 		}
 
 		internal static void ThrowInvalidFormat()
@@ -814,28 +786,24 @@ namespace Elrevia.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, false);
-			bool result = Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out Value, AFormat);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out Value, AFormat);
 		}
 
 		public static bool TryStrToFloat([System.Runtime.InteropServices.In]string S, out double Value, System.IFormatProvider Provider)
 		{
-			bool result = double.TryParse(S, System.Globalization.NumberStyles.Float, Provider, out Value);
-			return result;
+			return double.TryParse(S, System.Globalization.NumberStyles.Float, Provider, out Value);
 		}
 
 		public static bool TryStrToCurr([System.Runtime.InteropServices.In]string S, out Elrevia.Delphi.Currency Value)
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, false);
-			bool result = Elrevia.Vcl.Units.SysUtils.TryStrToCurr(S, out Value, AFormat);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.TryStrToCurr(S, out Value, AFormat);
 		}
 
 		public static bool TryStrToCurr([System.Runtime.InteropServices.In]string S, out Elrevia.Delphi.Currency Value, System.IFormatProvider Provider)
 		{
-			bool result = Elrevia.Delphi.Currency.TryParse(S, System.Globalization.NumberStyles.Float, Provider, out Value);
-			return result;
+			return Elrevia.Delphi.Currency.TryParse(S, System.Globalization.NumberStyles.Float, Provider, out Value);
 		}
 
 		public static string AddCurrencySymbol([System.Runtime.InteropServices.In]string Value, [System.Runtime.InteropServices.In]string CurrSymbol, byte CurrFormat)
@@ -966,8 +934,7 @@ namespace Elrevia.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, true);
-			string result = Elrevia.Vcl.Units.SysUtils.FloatToStrF(Value, Format, Precision, Digits, AFormat);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.FloatToStrF(Value, Format, Precision, Digits, AFormat);
 		}
 
 		public static string FloatToStrF([Elrevia.Delphi.Extended]double Value, Elrevia.Vcl.TFloatFormat Format, int Precision, int Digits, System.IFormatProvider Provider)
@@ -1085,8 +1052,7 @@ namespace Elrevia.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo AFormat = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone() as System.Globalization.NumberFormatInfo;
 			Elrevia.Vcl.Units.SysUtils.AdjustFormatProvider(AFormat, true);
-			string result = Elrevia.Vcl.Units.SysUtils.CurrToStrF(Value, Format, Digits, AFormat);
-			return result;
+			return Elrevia.Vcl.Units.SysUtils.CurrToStrF(Value, Format, Digits, AFormat);
 		}
 
 		public static string CurrToStrF(Elrevia.Delphi.Currency Value, Elrevia.Vcl.TFloatFormat Format, int Digits, System.IFormatProvider Provider)
@@ -1149,11 +1115,8 @@ namespace Elrevia.Vcl.Units
 
 		internal static int AddStringToFormat(System.Text.StringBuilder SB, int I, string S)
 		{
-			int result;
 			SB.Append(S);
-			int LNext = I + 1;
-			result = LNext;
-			return result;
+			return I + 1;
 		}
 
 		public static string ConvertDelphiDateTimeFormat([System.Runtime.InteropServices.In]string Format)
@@ -1616,8 +1579,7 @@ namespace Elrevia.Vcl.Units
 
 		public static bool FileExists([System.Runtime.InteropServices.In]string FileName)
 		{
-			bool result = System.IO.File.Exists(FileName);
-			return result;
+			return System.IO.File.Exists(FileName);
 		}
 
 		internal static void InitPlatformId()
