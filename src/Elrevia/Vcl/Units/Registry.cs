@@ -29,18 +29,7 @@ namespace Elrevia.Vcl.Units
 
 		internal static bool IsRelative([In] string Value)
 		{
-			bool result;
-
-			if (DelphiSystem.CompareStrings(Value, "") != 0 && Value[0] == '\\')
-			{
-				result = false;
-			}
-			else
-			{
-				result = true;
-			}
-
-			return result;
+			return DelphiSystem.CompareStrings(Value, "") == 0 || Value[0] != '\\';
 		}
 
 		internal static int RegDataToDataType(TRegDataType Value)

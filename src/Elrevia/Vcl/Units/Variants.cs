@@ -39,37 +39,31 @@ namespace Elrevia.Vcl.Units
 		public static int VarType(
 		[In] [Variant] object AValue)
 		{
-			int Result = VariantHelper.VarType(AValue);
-			return Result;
+			return VariantHelper.VarType(AValue);
 		}
 		public static bool VarIsClear(
 		[In] [Variant] object AValue)
 		{
-			bool Result = VariantHelper.IsClear(AValue);
-			return Result;
+			return VariantHelper.IsClear(AValue);
 		}
 		public static bool VarSameValue(
 		[In] [Variant] object ALeft, 
 		[In] [Variant] object ARight)
 		{
-			bool Result = VariantHelper.SameValue(ALeft, ARight);
-			return Result;
+			return VariantHelper.SameValue(ALeft, ARight);
 		}
 		public static bool VarIsArray(
 		[In] [Variant] object AValue)
 		{
-			bool Result = VariantHelper.IsArray(AValue);
-			return Result;
+			return VariantHelper.IsArray(AValue);
 		}
 		[return: Variant]public static object Unassigned()
 		{
-			object Result = VariantHelper.Unassigned();
-			return Result;
+			return VariantHelper.Unassigned();
 		}
 		[return: Variant]public static object Null()
 		{
-			object Result = VariantHelper.Null();
-			return Result;
+			return VariantHelper.Null();
 		}
 		public static void InitializeVariants()
 		{
