@@ -292,16 +292,7 @@ namespace Elrevia.Vcl.Units
 			}
 			else
 			{
-				bool LBadFirst;
-				if (char.IsLetter(Ident[0]) || Ident[0] == '_')
-				{
-					LBadFirst = false;
-				}
-				else
-				{
-					LBadFirst = true;
-				}
-				LInvalid = LBadFirst;
+				LInvalid = !(char.IsLetter(Ident[0]) || Ident[0] == '_');
 			}
 			if (!LInvalid)
 			{
