@@ -476,7 +476,7 @@ namespace Elrevia.Vcl.Units
 				result = Elrevia.Vcl.Units.SysUtils.TryStrToFloat(LHolder.S, out LNumber);
 				if (result)
 				{
-					Value = !(LNumber == 0f);
+					Value = !(LNumber == 0);
 					return result;
 				}
 			}
@@ -949,7 +949,7 @@ namespace Elrevia.Vcl.Units
 			}
 			else
 			{
-				if (Value == (double) 0)
+				if (Value == 0)
 				{
 					LExp = 0;
 				}
