@@ -263,71 +263,71 @@ namespace Elrevia.Vcl
 		}
 
 		// op_LogicalAnd, op_LogicalOr, op_ExclusiveOr, op_LeftShift, op_RightShift
-		public static object kl(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpAnd); }
-		public static object km(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpAnd); }
-		public static object kn(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpAnd); }
-		public static object ko(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpAnd); }
-		public static object kp(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpAnd); }
-		public static object kq(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpOr); }
-		public static object kr(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpOr); }
-		public static object ks(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpOr); }
-		public static object kt(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpOr); }
-		public static object ku(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpOr); }
-		public static object kv(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpXor); }
-		public static object kw(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpXor); }
-		public static object kx(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpXor); }
-		public static object ky(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpXor); }
-		public static object kz(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpXor); }
-		public static object la(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpShl); }
-		public static object lb(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpShl); }
-		public static object lc(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpShl); }
-		public static object ld(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpShl); }
-		public static object le(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpShr); }
-		public static object lf(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpShr); }
-		public static object lg(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpShr); }
-		public static object lh(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpShr); }
+		public static object AndBoolean(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpAnd); }
+		public static object AndInt64(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpAnd); }
+		public static object AndInt32(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpAnd); }
+		public static object AndUInt64(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpAnd); }
+		public static object AndUInt32(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpAnd); }
+		public static object OrBoolean(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpOr); }
+		public static object OrInt64(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpOr); }
+		public static object OrInt32(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpOr); }
+		public static object OrUInt64(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpOr); }
+		public static object OrUInt32(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpOr); }
+		public static object XorBoolean(object ALeft, object ARight) { return Bits(TSimpleType.stBoo, ALeft, ARight, OpXor); }
+		public static object XorInt64(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpXor); }
+		public static object XorInt32(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpXor); }
+		public static object XorUInt64(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpXor); }
+		public static object XorUInt32(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpXor); }
+		public static object ShlInt64(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpShl); }
+		public static object ShlInt32(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpShl); }
+		public static object ShlUInt64(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpShl); }
+		public static object ShlUInt32(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpShl); }
+		public static object ShrInt64(object ALeft, object ARight) { return Bits(TSimpleType.stI64, ALeft, ARight, OpShr); }
+		public static object ShrInt32(object ALeft, object ARight) { return Bits(TSimpleType.stI32, ALeft, ARight, OpShr); }
+		public static object ShrUInt64(object ALeft, object ARight) { return Bits(TSimpleType.stU64, ALeft, ARight, OpShr); }
+		public static object ShrUInt32(object ALeft, object ARight) { return Bits(TSimpleType.stU32, ALeft, ARight, OpShr); }
 
 		// op_Equality
-		public static bool lj(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) == 0; }
-		public static bool lk(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) == 0; }
-		public static bool ll(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) == 0; }
-		public static bool lm(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) == 0; }
-		public static bool ln(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) == 0; }
-		public static bool lo(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) == 0; }
+		public static bool EqualDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) == 0; }
+		public static bool EqualDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) == 0; }
+		public static bool EqualInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) == 0; }
+		public static bool EqualUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) == 0; }
+		public static bool EqualInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) == 0; }
+		public static bool EqualUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) == 0; }
 		// op_Inequality
-		public static bool lq(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) != 0; }
-		public static bool lr(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) != 0; }
-		public static bool ls(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) != 0; }
-		public static bool lt(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) != 0; }
-		public static bool lu(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) != 0; }
-		public static bool lv(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) != 0; }
+		public static bool NotEqualDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) != 0; }
+		public static bool NotEqualDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) != 0; }
+		public static bool NotEqualInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) != 0; }
+		public static bool NotEqualUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) != 0; }
+		public static bool NotEqualInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) != 0; }
+		public static bool NotEqualUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) != 0; }
 		// op_LessThan
-		public static bool lx(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) < 0; }
-		public static bool ly(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) < 0; }
-		public static bool lz(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) < 0; }
-		public static bool ma(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) < 0; }
-		public static bool mb(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) < 0; }
-		public static bool mc(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) < 0; }
+		public static bool LessThanDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) < 0; }
+		public static bool LessThanDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) < 0; }
+		public static bool LessThanInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) < 0; }
+		public static bool LessThanUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) < 0; }
+		public static bool LessThanInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) < 0; }
+		public static bool LessThanUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) < 0; }
 		// op_LessThanOrEqual
-		public static bool me(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) <= 0; }
-		public static bool mf(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) <= 0; }
-		public static bool mg(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) <= 0; }
-		public static bool mh(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) <= 0; }
-		public static bool mi(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) <= 0; }
-		public static bool mj(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) <= 0; }
+		public static bool LessThanOrEqualUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) <= 0; }
 		// op_GreaterThan
-		public static bool ml(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) > 0; }
-		public static bool mm(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) > 0; }
-		public static bool mn(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) > 0; }
-		public static bool mo(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) > 0; }
-		public static bool mp(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) > 0; }
-		public static bool mq(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) > 0; }
+		public static bool GreaterThanDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) > 0; }
+		public static bool GreaterThanDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) > 0; }
+		public static bool GreaterThanInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) > 0; }
+		public static bool GreaterThanUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) > 0; }
+		public static bool GreaterThanInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) > 0; }
+		public static bool GreaterThanUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) > 0; }
 		// op_GreaterThanOrEqual
-		public static bool ms(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) >= 0; }
-		public static bool mt(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) >= 0; }
-		public static bool mu(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) >= 0; }
-		public static bool mv(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) >= 0; }
-		public static bool mw(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) >= 0; }
-		public static bool mx(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualDouble(object ALeft, object ARight) { return Compare(TSimpleType.stDbl, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualDecimal(object ALeft, object ARight) { return Compare(TSimpleType.stDec, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualInt64(object ALeft, object ARight) { return Compare(TSimpleType.stI64, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualUInt64(object ALeft, object ARight) { return Compare(TSimpleType.stU64, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualInt32(object ALeft, object ARight) { return Compare(TSimpleType.stI32, ALeft, ARight) >= 0; }
+		public static bool GreaterThanOrEqualUInt32(object ALeft, object ARight) { return Compare(TSimpleType.stU32, ALeft, ARight) >= 0; }
 	}
 }

@@ -64,31 +64,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kl(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kn(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kp(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ko(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -97,14 +97,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_BitwiseAnd", "op_LogicalAnd"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -160,31 +160,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ks(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ku(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -193,14 +193,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_BitwiseOr", "op_LogicalOr"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -247,31 +247,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kz(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ky(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -280,14 +280,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_ExclusiveOr"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -335,25 +335,25 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lb(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ld(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lc(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -362,14 +362,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LeftShift", "op_SignedLeftShift"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -417,25 +417,25 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lf(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lh(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lg(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -444,14 +444,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_RightShift", "op_SignedRightShift"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -506,7 +506,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ln(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.EqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -514,31 +514,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ln(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lo(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ll(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lm(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lk(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -552,7 +552,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lj(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.EqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -561,7 +561,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lj(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -640,7 +640,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lu(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.NotEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -648,31 +648,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lu(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ls(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -686,7 +686,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lq(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.NotEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -695,7 +695,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -774,7 +774,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mb(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -782,31 +782,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mb(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mc(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lz(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ma(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ly(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -820,7 +820,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -829,7 +829,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -840,7 +840,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
 						@result = R == Elrevia.Vcl.TVariantRelationship.vrLessThan ? true : false;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LessThan"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -895,7 +895,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mi(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -903,31 +903,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mi(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mj(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mg(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mh(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mf(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -941,7 +941,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -950,7 +950,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -964,7 +964,7 @@ namespace Elrevia.Vcl
 					{
 						try
 						{
-							@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+							@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 						}
 						catch (System.Exception e)
 						{
@@ -1039,7 +1039,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mp(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1047,31 +1047,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mp(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mn(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mo(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mm(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -1085,7 +1085,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1094,7 +1094,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1105,7 +1105,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
 						@result = R == Elrevia.Vcl.TVariantRelationship.vrGreaterThan ? true : false;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_GreaterThan"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1160,7 +1160,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mw(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1168,31 +1168,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mu(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -1206,7 +1206,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1215,7 +1215,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1246,7 +1246,7 @@ namespace Elrevia.Vcl
 					{
 						try
 						{
-							@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+							@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 						}
 						catch (System.Exception e)
 						{
