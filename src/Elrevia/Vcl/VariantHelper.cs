@@ -48,14 +48,14 @@ namespace Elrevia.Vcl
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LogicalAnd");
 						@result = Elrevia.Vcl.VariantHelper.Unassigned();
 					}
-					else if (vLeftResolved == 1)
+					else if (vLeftResolved == VtNull)
 					{
-						if (vRightResolved == 1 || Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
+						if (vRightResolved == VtNull || Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
 							@result = Elrevia.Vcl.VariantHelper.Null();
 						else
 							@result = ARight;
 					}
-					else if (Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == 1)
+					else if (Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == VtNull)
 						@result = Elrevia.Vcl.VariantHelper.Null();
 					else
 						@result = ALeft;
@@ -144,14 +144,14 @@ namespace Elrevia.Vcl
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LogicalOr");
 						@result = Elrevia.Vcl.VariantHelper.Unassigned();
 					}
-					else if (vLeftResolved == 1)
+					else if (vLeftResolved == VtNull)
 					{
-						if (vRightResolved == 1 || !Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
+						if (vRightResolved == VtNull || !Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
 							@result = Elrevia.Vcl.VariantHelper.Null();
 						else
 							@result = ARight;
 					}
-					else if (!Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == 1)
+					else if (!Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == VtNull)
 						@result = Elrevia.Vcl.VariantHelper.Null();
 					else
 						@result = ALeft;
@@ -479,7 +479,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 && vRightResolved == 0 ? true : false;
+					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty ? true : false;
 					break;
 				}
 				
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 && vRightResolved == 1 ? true : false;
+							@result = vLeftResolved == VtNull && vRightResolved == VtNull ? true : false;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("Equal");
@@ -613,7 +613,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 && vRightResolved == 0 ? false : true;
+					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty ? false : true;
 					break;
 				}
 				
@@ -623,7 +623,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 && vRightResolved == 1 ? false : true;
+							@result = vLeftResolved == VtNull && vRightResolved == VtNull ? false : true;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("NotEqual");
@@ -747,7 +747,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved != 0 || vRightResolved == 0 ? false : true;
+					@result = vLeftResolved != VtEmpty || vRightResolved == VtEmpty ? false : true;
 					break;
 				}
 				
@@ -757,7 +757,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved != 1 || vRightResolved == 1 ? false : true;
+							@result = vLeftResolved != VtNull || vRightResolved == VtNull ? false : true;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LessThan");
@@ -868,7 +868,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0;
+					@result = vLeftResolved == VtEmpty;
 					break;
 				}
 				
@@ -878,7 +878,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1;
+							@result = vLeftResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LessThanOrEqual");
@@ -1012,7 +1012,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 || vRightResolved != 0 ? false : true;
+					@result = vLeftResolved == VtEmpty || vRightResolved != VtEmpty ? false : true;
 					break;
 				}
 				
@@ -1022,7 +1022,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 || vRightResolved != 1 ? false : true;
+							@result = vLeftResolved == VtNull || vRightResolved != VtNull ? false : true;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("GreaterThan");
@@ -1133,7 +1133,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vRightResolved == 0;
+					@result = vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -1143,7 +1143,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vRightResolved == 1;
+							@result = vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("GreaterThanOrEqual");
