@@ -479,7 +479,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty ? true : false;
+					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == VtNull && vRightResolved == VtNull ? true : false;
+							@result = vLeftResolved == VtNull && vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("Equal");
@@ -546,7 +546,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0;
 					}
 					catch (System.Exception e)
 					{
@@ -570,7 +570,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_Equality"}, out @result))
 					{
 						try
@@ -613,7 +613,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty ? false : true;
+					@result = vLeftResolved != VtEmpty || vRightResolved != VtEmpty;
 					break;
 				}
 				
@@ -623,7 +623,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == VtNull && vRightResolved == VtNull ? false : true;
+							@result = vLeftResolved != VtNull || vRightResolved != VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("NotEqual");
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0 ? false : true;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 0;
 					}
 					catch (System.Exception e)
 					{
@@ -704,7 +704,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual ? false : true;
+						@result = R != Elrevia.Vcl.TVariantRelationship.vrEqual;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_Inequality"}, out @result))
 					{
 						try
@@ -747,7 +747,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved != VtEmpty || vRightResolved == VtEmpty ? false : true;
+					@result = vLeftResolved == VtEmpty && vRightResolved != VtEmpty;
 					break;
 				}
 				
@@ -757,7 +757,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved != VtNull || vRightResolved == VtNull ? false : true;
+							@result = vLeftResolved == VtNull && vRightResolved != VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LessThan");
@@ -814,7 +814,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == -1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == -1;
 					}
 					catch (System.Exception e)
 					{
@@ -838,7 +838,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrLessThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrLessThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LessThan"}, out @result))
 						@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 					break;
@@ -935,7 +935,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 1;
 					}
 					catch (System.Exception e)
 					{
@@ -959,7 +959,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual || R == Elrevia.Vcl.TVariantRelationship.vrLessThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual || R == Elrevia.Vcl.TVariantRelationship.vrLessThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LessThanOrEqual"}, out @result))
 					{
 						try
@@ -972,7 +972,7 @@ namespace Elrevia.Vcl
 							Elrevia.Delphi.Units.System.ThreadError = vE;
 							try
 							{
-								@result = Elrevia.Vcl.VariantHelper.op_LessThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight) ? true : false;
+								@result = Elrevia.Vcl.VariantHelper.op_LessThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight);
 							}
 							catch (System.Exception e1)
 							{
@@ -1012,7 +1012,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == VtEmpty || vRightResolved != VtEmpty ? false : true;
+					@result = vLeftResolved != VtEmpty && vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -1022,7 +1022,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == VtNull || vRightResolved != VtNull ? false : true;
+							@result = vLeftResolved != VtNull && vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("GreaterThan");
@@ -1079,7 +1079,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 1;
 					}
 					catch (System.Exception e)
 					{
@@ -1103,7 +1103,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrGreaterThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrGreaterThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_GreaterThan"}, out @result))
 						@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 					break;
@@ -1200,7 +1200,7 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != -1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != -1;
 					}
 					catch (System.Exception e)
 					{
@@ -1254,7 +1254,7 @@ namespace Elrevia.Vcl
 							Elrevia.Delphi.Units.System.ThreadError = vE;
 							try
 							{
-								@result = Elrevia.Vcl.VariantHelper.op_GreaterThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight) ? true : false;
+								@result = Elrevia.Vcl.VariantHelper.op_GreaterThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight);
 							}
 							catch (System.Exception e1)
 							{
