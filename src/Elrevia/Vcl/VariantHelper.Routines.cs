@@ -267,9 +267,7 @@ namespace Elrevia.Vcl
 		
 		public static System.Int32 VarType([Variant] [In] System.Object AValue)
 		{
-			System.Int32 Result;
-			Result = VarTypeOfObject(AValue);
-			return Result;
+			return VarTypeOfObject(AValue);
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -458,18 +456,14 @@ namespace Elrevia.Vcl
 		[return: Variant]
 		public static System.Object Unassigned()
 		{
-			System.Object Result;
-			Result = op_Implicit((System.DBNull)null);
-			return Result;
+			return op_Implicit((System.DBNull)null);
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		[return: Variant]
 		public static System.Object Null()
 		{
-			System.Object Result;
-			Result = System.Convert.DBNull;
-			return Result;
+			return System.Convert.DBNull;
 		}
 		// #endregion
 
@@ -478,18 +472,14 @@ namespace Elrevia.Vcl
 		
 		public static System.Boolean IsEmpty([Variant] [In] System.Object AValue)
 		{
-			System.Boolean Result;
-			Result = (AValue == null);
-			return Result;
+			return AValue == null;
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
 		
 		public static System.Boolean IsNull([Variant] [In] System.Object AValue)
 		{
-			System.Boolean Result;
-			Result = AValue is DBNull;
-			return Result;
+			return AValue is DBNull;
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -566,8 +556,7 @@ namespace Elrevia.Vcl
 		[return: Variant]
 		public static System.Object CopyAsVarType([In] [Variant] System.Object AValue, [In] System.Int32 AVarType)
 		{
-			System.Object Result = CopyAsSystemType(AValue, VarTypeToSystemType(AVarType), true);
-			return Result;
+			return CopyAsSystemType(AValue, VarTypeToSystemType(AVarType), true);
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -764,16 +753,7 @@ namespace Elrevia.Vcl
 		
 		public static System.Boolean InRange([Variant] [In] System.Object AValue, [Variant] [In] System.Object AMin, [Variant] [In] System.Object AMax)
 		{
-			System.Boolean Result;
-			if ((op_GreaterThanOrEqual(AValue, AMin) && op_LessThanOrEqual(AValue, AMax)) != false)
-			{
-				Result = true;
-			}
-			else
-			{
-				Result = false;
-			}
-			return Result;
+			return op_GreaterThanOrEqual(AValue, AMin) && op_LessThanOrEqual(AValue, AMax);
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -891,9 +871,7 @@ namespace Elrevia.Vcl
 		
 		public static System.Boolean IsArray([In] [Variant] System.Object AValue)
 		{
-			System.Boolean Result;
-			Result = (VarType(AValue) & VtArray) != 0;
-			return Result;
+			return (VarType(AValue) & VtArray) != 0;
 		}
 		
 		[Elrevia.Delphi.TMethod(38)]
@@ -930,8 +908,7 @@ namespace Elrevia.Vcl
 		[return: Variant]
 		public static System.Object ArrayCreate([In] System.Int32[] ABounds, System.Int32 AVarType)
 		{
-			System.Object Result = ArrayCreate(ABounds, VarTypeToSystemType(AVarType));
-			return Result;
+			return ArrayCreate(ABounds, VarTypeToSystemType(AVarType));
 		}
 		// #endregion
 	}

@@ -1279,9 +1279,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.DBNull AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
@@ -1289,9 +1287,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.Int16 AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
@@ -1299,9 +1295,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.Int32 AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 	}
 }
