@@ -17,15 +17,11 @@ namespace Elrevia.Vcl {
 		internal uint FAccess;
 		protected internal bool Disposed_;
 		[return: THandle] internal IntPtr GetCurrentKey() {
- 			IntPtr Result;
- 			Result = FCurrentKey.Handle;
- 			return Result;
+ 			return FCurrentKey.Handle;
  		}
 
 		internal bool GetLazyWrite() {
- 			bool Result;
- 			Result = FCurrentKey.LazyWrite;
- 			return Result;
+ 			return FCurrentKey.LazyWrite;
  		}
 
  		internal void SetLazyWrite(bool Value) {
@@ -183,9 +179,7 @@ namespace Elrevia.Vcl {
  		}
 
  		public bool DeleteValue([In] string Name) {
- 			bool Result;
- 			Result = (Windows.RegDeleteValue(CurrentKey, Name)==0/*ERROR_SUCCESS*/);
- 			return Result;
+ 			return Windows.RegDeleteValue(CurrentKey, Name)==0/*ERROR_SUCCESS*/;
  		}
 
  		public bool GetDataInfo([In] string ValueName, ref TRegDataInfo Value) {
@@ -440,21 +434,15 @@ namespace Elrevia.Vcl {
 		}
 
  		public bool ReadBool([In] string Name) {
- 			bool Result;
- 			Result = (ReadInteger(Name)!=0);
- 			return Result;
+ 			return ReadInteger(Name)!=0;
  		}
 
  		public TDateTime ReadDate([In] string Name) {
- 			TDateTime Result;
- 			Result = ReadDateTime(Name);
- 			return Result;
+ 			return ReadDateTime(Name);
  		}
 
  		public TDateTime ReadDateTime([In] string Name) {
- 			TDateTime Result;
- 			Result = (TDateTime)(ReadFloat(Name));
- 			return Result;
+ 			return (TDateTime)(ReadFloat(Name));
  		}
 
  		public double ReadFloat([In] string Name) {
@@ -561,9 +549,7 @@ namespace Elrevia.Vcl {
  		}
 
  		public TDateTime ReadTime([In] string Name) {
- 			TDateTime Result;
- 			Result = ReadDateTime(Name);
- 			return Result;
+ 			return ReadDateTime(Name);
  		}
 
  		public bool RegistryConnect([In] string UNCName) {
@@ -733,25 +719,19 @@ namespace Elrevia.Vcl {
 
  		[Browsable(false), THandle] public IntPtr CurrentKey {
  			[return: THandle] get {
- 				IntPtr Result;
- 				Result = GetCurrentKey();
- 				return Result;
+ 				return GetCurrentKey();
  			}
  		}
 
  		[Browsable(false)] public string CurrentPath {
  			get {
- 				string Result;
- 				Result = FCurrentPath;
- 				return Result;
+ 				return FCurrentPath;
  			}
  		}
 
  		[Browsable(false)] public bool LazyWrite {
  			get {
- 				bool Result;
- 				Result = GetLazyWrite();
- 				return Result;
+ 				return GetLazyWrite();
  			}
  			set {
  				SetLazyWrite(value);
@@ -760,9 +740,7 @@ namespace Elrevia.Vcl {
 
 		[Browsable(false), THandle] public IntPtr RootKey {
 			[return: THandle] get {
-				IntPtr Result;
-				Result = FRootKey;
-				return Result;
+				return FRootKey;
 			}
 			[param: THandle] set {
 				SetRootKey(value);
@@ -771,9 +749,7 @@ namespace Elrevia.Vcl {
 
 		[Browsable(false)] public uint Access {
  			get {
- 				uint Result;
- 				Result = FAccess;
- 				return Result;
+ 				return FAccess;
  			}
  			set {
  				FAccess = value;
