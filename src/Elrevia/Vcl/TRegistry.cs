@@ -95,7 +95,7 @@ namespace Elrevia.Vcl {
  		public TRegistry() {
  			FCurrentKey = new TRegKeyHandle();
  			RootKey = Windows.HKEY_CURRENT_USER;
- 			FAccess = (uint)(Windows.KEY_ALL_ACCESS);
+ 			FAccess = Windows.KEY_ALL_ACCESS;
  			LazyWrite = true;
  		}
 
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl {
  			if (!Rel) {
  				Elrevia.Delphi.Units.System.DeleteString(ref fK, 1, 1);
  			};
- 			if (Windows.RegCreateKeyEx(GetBaseKey(Rel), fK, 0, IntPtr.Zero, 0, (uint)(Windows.KEY_ALL_ACCESS), IntPtr.Zero, out TempKey, out uint Op)==0/*ERROR_SUCCESS*/) {
+ 			if (Windows.RegCreateKeyEx(GetBaseKey(Rel), fK, 0, IntPtr.Zero, 0, Windows.KEY_ALL_ACCESS, IntPtr.Zero, out TempKey, out uint Op)==0/*ERROR_SUCCESS*/) {
  				Windows.RegCloseKey(TempKey);
  				Result = true;
  			} else {
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl {
  			bool Result;
  			uint SaveAccess = FAccess;
  			try {
- 				FAccess = (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|(FAccess&(Windows.KEY_WOW64_64KEY|Windows.KEY_WOW64_32KEY)));
+ 				FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|(FAccess&(Windows.KEY_WOW64_64KEY|Windows.KEY_WOW64_32KEY));
  				IntPtr Temp = GetKey(Key);
  				if (Temp!=IntPtr.Zero) {
  					Windows.RegCloseKey(Temp);
@@ -359,18 +359,18 @@ namespace Elrevia.Vcl {
  				Elrevia.Delphi.Units.System.DeleteString(ref fK, 1, 1);
  			};
  			TempKey = IntPtr.Zero;
- 			FReadAccess = (uint)(FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY));
- 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.READ_CONTROL|Windows.KEY_READ)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 			FReadAccess = FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY);
+ 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.READ_CONTROL|Windows.KEY_READ|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  			if (Result) {
- 				FAccess = (uint)(Windows.READ_CONTROL|Windows.KEY_READ)|FReadAccess;
+ 				FAccess = Windows.READ_CONTROL|Windows.KEY_READ|FReadAccess;
  			} else {
- 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  				if (Result) {
- 					FAccess = (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS)|FReadAccess;
+ 					FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|FReadAccess;
  				} else {
- 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.KEY_QUERY_VALUE)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.KEY_QUERY_VALUE|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  					if (Result) {
- 						FAccess = (uint)(Windows.KEY_QUERY_VALUE)|FReadAccess;
+ 						FAccess = Windows.KEY_QUERY_VALUE|FReadAccess;
  					};
  				};
  			};
