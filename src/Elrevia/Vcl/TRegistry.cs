@@ -350,7 +350,7 @@ namespace Elrevia.Vcl {
  		public bool OpenKeyReadOnly([In] string Key) {
  			bool Result;
  			bool Rel;
- 			uint FReadAccess;
+ 			uint ReadAccess;
  			IntPtr TempKey;
  			string fK;
  			fK = Key;
@@ -359,18 +359,18 @@ namespace Elrevia.Vcl {
  				Elrevia.Delphi.Units.System.DeleteString(ref fK, 1, 1);
  			};
  			TempKey = IntPtr.Zero;
- 			FReadAccess = FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY);
- 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.READ_CONTROL|Windows.KEY_READ|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 			ReadAccess = FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY);
+ 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.READ_CONTROL|Windows.KEY_READ|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  			if (Result) {
- 				FAccess = Windows.READ_CONTROL|Windows.KEY_READ|FReadAccess;
+ 				FAccess = Windows.READ_CONTROL|Windows.KEY_READ|ReadAccess;
  			} else {
- 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  				if (Result) {
- 					FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|FReadAccess;
+ 					FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|ReadAccess;
  				} else {
- 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.KEY_QUERY_VALUE|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.KEY_QUERY_VALUE|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  					if (Result) {
- 						FAccess = Windows.KEY_QUERY_VALUE|FReadAccess;
+ 						FAccess = Windows.KEY_QUERY_VALUE|ReadAccess;
  					};
  				};
  			};
