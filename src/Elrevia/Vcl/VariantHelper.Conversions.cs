@@ -1173,7 +1173,7 @@ namespace Elrevia.Vcl {
           
           case 8:
             /* OleStr */
-            Result = (TDateTime)VariantHelper.ToTDateTime(AObject as String);
+            Result = VariantHelper.ToTDateTime(AObject as String);
             break;
           
           case 9:
@@ -1246,7 +1246,7 @@ namespace Elrevia.Vcl {
           
           case 22:
             /* Char */
-            Result = (TDateTime)VariantHelper.ToTDateTime(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+            Result = VariantHelper.ToTDateTime(Elrevia.Delphi.Units.System.CharToString((char)AObject));
             break;
           
           case 23:
@@ -1279,19 +1279,19 @@ namespace Elrevia.Vcl {
       throw new EVariantInvalidOpError(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarOp"));
     }
     public static void VarInvalidOpError(int ASourceType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"), new object[] {(object)VariantHelper.VarTypeAsText(ASourceType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"), new object[] {VariantHelper.VarTypeAsText(ASourceType)});
     }
     public static void VarInvalidOpError(int ASourceType, int ADestType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"), new object[] {(object)VariantHelper.VarTypeAsText(ASourceType), (object)VariantHelper.VarTypeAsText(ADestType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"), new object[] {VariantHelper.VarTypeAsText(ASourceType), VariantHelper.VarTypeAsText(ADestType)});
     }
     public static void VarInvalidOpError(string AOperation, int ASourceType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"), new object[] {(object)AOperation, (object)VariantHelper.VarTypeAsText(ASourceType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"), new object[] {AOperation, VariantHelper.VarTypeAsText(ASourceType)});
     }
     public static void VarInvalidOpError(string AOperation, int ASourceType, int ADestType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"), new object[] {(object)AOperation, (object)VariantHelper.VarTypeAsText(ASourceType), (object)VariantHelper.VarTypeAsText(ADestType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"), new object[] {AOperation, VariantHelper.VarTypeAsText(ASourceType), VariantHelper.VarTypeAsText(ADestType)});
     }
     public static void VarInvalidNullOpError(string AOperation) {
-      throw EVariantError.CreateFmt(EVariantInvalidNullOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarNullOp"), new object[] {(object)AOperation});
+      throw EVariantError.CreateFmt(EVariantInvalidNullOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarNullOp"), new object[] {AOperation});
     }
   }
 }
