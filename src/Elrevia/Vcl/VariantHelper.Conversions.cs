@@ -159,8 +159,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 5);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 5);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -289,8 +288,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 8);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 8);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -408,8 +406,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 11);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 11);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -528,8 +525,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 14);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 14);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -544,8 +540,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 16);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 16);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -562,8 +557,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 17);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 17);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -580,8 +574,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 18);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 18);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -730,8 +723,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 19);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 19);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -848,8 +840,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 20);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 20);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -969,8 +960,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 21);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 21);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -1119,8 +1109,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 6);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 6);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -1261,8 +1250,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 7);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 7);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;

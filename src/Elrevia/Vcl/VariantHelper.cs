@@ -580,8 +580,7 @@ namespace Elrevia.Vcl
 						catch (System.Exception e)
 						{
 							Elrevia.Delphi.Units.System.ThreadError = e;
-							System.Exception vE = ((System.Exception)(e));
-							Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE, "Equal", ALeft, ARight);
+							Elrevia.Vcl.VariantHelper.UnhandledOperationException(e, "Equal", ALeft, ARight);
 							@result = false;
 							Elrevia.Delphi.Units.System.ThreadError = null;
 						}
@@ -714,8 +713,7 @@ namespace Elrevia.Vcl
 						catch (System.Exception e)
 						{
 							Elrevia.Delphi.Units.System.ThreadError = e;
-							System.Exception vE = ((System.Exception)(e));
-							Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE, "NotEqual", ALeft, ARight);
+							Elrevia.Vcl.VariantHelper.UnhandledOperationException(e, "NotEqual", ALeft, ARight);
 							@result = false;
 							Elrevia.Delphi.Units.System.ThreadError = null;
 						}
@@ -977,8 +975,7 @@ namespace Elrevia.Vcl
 							catch (System.Exception e1)
 							{
 								Elrevia.Delphi.Units.System.ThreadError = e1;
-								System.Exception vE1 = ((System.Exception)(e1));
-								Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE1, "LessThanOrEqual", ALeft, ARight);
+								Elrevia.Vcl.VariantHelper.UnhandledOperationException(e1, "LessThanOrEqual", ALeft, ARight);
 								@result = false;
 								Elrevia.Delphi.Units.System.ThreadError = null;
 							}
@@ -1259,8 +1256,7 @@ namespace Elrevia.Vcl
 							catch (System.Exception e1)
 							{
 								Elrevia.Delphi.Units.System.ThreadError = e1;
-								System.Exception vE1 = ((System.Exception)(e1));
-								Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE1, "GreaterThanOrEqual", ALeft, ARight);
+								Elrevia.Vcl.VariantHelper.UnhandledOperationException(e1, "GreaterThanOrEqual", ALeft, ARight);
 								@result = false;
 								Elrevia.Delphi.Units.System.ThreadError = null;
 							}
