@@ -294,7 +294,6 @@ namespace Elrevia.Vcl {
       return Result;
     }
     public static bool ToBoolean(object AObject) {
-      int i = 0;
       bool Result = false;
       try {
         int vType = VariantHelper.VarType(AObject);
@@ -356,7 +355,7 @@ namespace Elrevia.Vcl {
           
           case 14:
             /* Decimal */
-            Result = (decimal)AObject != (decimal)i;
+            Result = (decimal)AObject != 0;
             break;
           
           case 16:
@@ -412,14 +411,13 @@ namespace Elrevia.Vcl {
       return Result;
     }
     public static decimal ToDecimal(object AObject) {
-      int i = 0;
-      decimal Result = (decimal)i;
+      decimal Result = 0;
       try {
         int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
-            Result = (decimal)i;
+            Result = 0;
             break;
           
           case 1:
