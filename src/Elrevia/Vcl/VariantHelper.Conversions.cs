@@ -968,7 +968,7 @@ namespace Elrevia.Vcl {
       if (AObject is Char)
         Result = (char)AObject;
       else
-        Result = VariantHelper.ToString(AObject)[1 - 1];
+        Result = VariantHelper.ToString(AObject)[0];
       return Result;
     }
     public static Currency ToCurrency(object AObject) {

@@ -761,13 +761,13 @@ namespace Elrevia.Vcl
 		public static System.Object EnsureRange([Variant] [In] System.Object AValue, [Variant] [In] System.Object AMin, [Variant] [In] System.Object AMax)
 		{
 			System.Object Result;
-			if ((op_LessThan(AValue, AMin)) != false)
+			if (op_LessThan(AValue, AMin))
 			{
 				Result = AMin;
 			}
 			else
 			{
-				if ((op_GreaterThan(AValue, AMax)) != false)
+				if (op_GreaterThan(AValue, AMax))
 				{
 					Result = AMax;
 				}
