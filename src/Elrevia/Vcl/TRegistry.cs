@@ -17,15 +17,11 @@ namespace Elrevia.Vcl {
 		internal uint FAccess;
 		protected internal bool Disposed_;
 		[return: THandle] internal IntPtr GetCurrentKey() {
- 			IntPtr Result;
- 			Result = FCurrentKey.Handle;
- 			return Result;
+ 			return FCurrentKey.Handle;
  		}
 
 		internal bool GetLazyWrite() {
- 			bool Result;
- 			Result = FCurrentKey.LazyWrite;
- 			return Result;
+ 			return FCurrentKey.LazyWrite;
  		}
 
  		internal void SetLazyWrite(bool Value) {
@@ -99,7 +95,7 @@ namespace Elrevia.Vcl {
  		public TRegistry() {
  			FCurrentKey = new TRegKeyHandle();
  			RootKey = Windows.HKEY_CURRENT_USER;
- 			FAccess = (uint)(Windows.KEY_ALL_ACCESS);
+ 			FAccess = Windows.KEY_ALL_ACCESS;
  			LazyWrite = true;
  		}
 
@@ -137,7 +133,7 @@ namespace Elrevia.Vcl {
  			if (!Rel) {
  				Elrevia.Delphi.Units.System.DeleteString(ref fK, 1, 1);
  			};
- 			if (Windows.RegCreateKeyEx(GetBaseKey(Rel), fK, 0, IntPtr.Zero, 0, (uint)(Windows.KEY_ALL_ACCESS), IntPtr.Zero, out TempKey, out uint Op)==0/*ERROR_SUCCESS*/) {
+ 			if (Windows.RegCreateKeyEx(GetBaseKey(Rel), fK, 0, IntPtr.Zero, 0, Windows.KEY_ALL_ACCESS, IntPtr.Zero, out TempKey, out uint Op)==0/*ERROR_SUCCESS*/) {
  				Windows.RegCloseKey(TempKey);
  				Result = true;
  			} else {
@@ -183,9 +179,7 @@ namespace Elrevia.Vcl {
  		}
 
  		public bool DeleteValue([In] string Name) {
- 			bool Result;
- 			Result = (Windows.RegDeleteValue(CurrentKey, Name)==0/*ERROR_SUCCESS*/);
- 			return Result;
+ 			return Windows.RegDeleteValue(CurrentKey, Name)==0/*ERROR_SUCCESS*/;
  		}
 
  		public bool GetDataInfo([In] string ValueName, ref TRegDataInfo Value) {
@@ -280,7 +274,7 @@ namespace Elrevia.Vcl {
  			bool Result;
  			uint SaveAccess = FAccess;
  			try {
- 				FAccess = (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|(FAccess&(Windows.KEY_WOW64_64KEY|Windows.KEY_WOW64_32KEY)));
+ 				FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|(FAccess&(Windows.KEY_WOW64_64KEY|Windows.KEY_WOW64_32KEY));
  				IntPtr Temp = GetKey(Key);
  				if (Temp!=IntPtr.Zero) {
  					Windows.RegCloseKey(Temp);
@@ -356,7 +350,7 @@ namespace Elrevia.Vcl {
  		public bool OpenKeyReadOnly([In] string Key) {
  			bool Result;
  			bool Rel;
- 			uint FReadAccess;
+ 			uint ReadAccess;
  			IntPtr TempKey;
  			string fK;
  			fK = Key;
@@ -365,18 +359,18 @@ namespace Elrevia.Vcl {
  				Elrevia.Delphi.Units.System.DeleteString(ref fK, 1, 1);
  			};
  			TempKey = IntPtr.Zero;
- 			FReadAccess = (uint)(FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY));
- 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.READ_CONTROL|Windows.KEY_READ)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 			ReadAccess = FAccess&(Windows.KEY_WOW64_32KEY|Windows.KEY_WOW64_64KEY);
+ 			Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.READ_CONTROL|Windows.KEY_READ|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  			if (Result) {
- 				FAccess = (uint)(Windows.READ_CONTROL|Windows.KEY_READ)|FReadAccess;
+ 				FAccess = Windows.READ_CONTROL|Windows.KEY_READ|ReadAccess;
  			} else {
- 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 				Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  				if (Result) {
- 					FAccess = (uint)(Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS)|FReadAccess;
+ 					FAccess = Windows.STANDARD_RIGHTS_READ|Windows.KEY_QUERY_VALUE|Windows.KEY_ENUMERATE_SUB_KEYS|ReadAccess;
  				} else {
- 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, (uint)(Windows.KEY_QUERY_VALUE)|FReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
+ 					Result = (Windows.RegOpenKeyEx(GetBaseKey(Rel), fK, 0, Windows.KEY_QUERY_VALUE|ReadAccess, out TempKey)==0/*ERROR_SUCCESS*/);
  					if (Result) {
- 						FAccess = (uint)(Windows.KEY_QUERY_VALUE)|FReadAccess;
+ 						FAccess = Windows.KEY_QUERY_VALUE|ReadAccess;
  					};
  				};
  			};
@@ -440,21 +434,15 @@ namespace Elrevia.Vcl {
 		}
 
  		public bool ReadBool([In] string Name) {
- 			bool Result;
- 			Result = (ReadInteger(Name)!=0);
- 			return Result;
+ 			return ReadInteger(Name)!=0;
  		}
 
  		public TDateTime ReadDate([In] string Name) {
- 			TDateTime Result;
- 			Result = ReadDateTime(Name);
- 			return Result;
+ 			return ReadDateTime(Name);
  		}
 
  		public TDateTime ReadDateTime([In] string Name) {
- 			TDateTime Result;
- 			Result = (TDateTime)(ReadFloat(Name));
- 			return Result;
+ 			return (TDateTime)(ReadFloat(Name));
  		}
 
  		public double ReadFloat([In] string Name) {
@@ -561,9 +549,7 @@ namespace Elrevia.Vcl {
  		}
 
  		public TDateTime ReadTime([In] string Name) {
- 			TDateTime Result;
- 			Result = ReadDateTime(Name);
- 			return Result;
+ 			return ReadDateTime(Name);
  		}
 
  		public bool RegistryConnect([In] string UNCName) {
@@ -733,25 +719,19 @@ namespace Elrevia.Vcl {
 
  		[Browsable(false), THandle] public IntPtr CurrentKey {
  			[return: THandle] get {
- 				IntPtr Result;
- 				Result = GetCurrentKey();
- 				return Result;
+ 				return GetCurrentKey();
  			}
  		}
 
  		[Browsable(false)] public string CurrentPath {
  			get {
- 				string Result;
- 				Result = FCurrentPath;
- 				return Result;
+ 				return FCurrentPath;
  			}
  		}
 
  		[Browsable(false)] public bool LazyWrite {
  			get {
- 				bool Result;
- 				Result = GetLazyWrite();
- 				return Result;
+ 				return GetLazyWrite();
  			}
  			set {
  				SetLazyWrite(value);
@@ -760,9 +740,7 @@ namespace Elrevia.Vcl {
 
 		[Browsable(false), THandle] public IntPtr RootKey {
 			[return: THandle] get {
-				IntPtr Result;
-				Result = FRootKey;
-				return Result;
+				return FRootKey;
 			}
 			[param: THandle] set {
 				SetRootKey(value);
@@ -771,9 +749,7 @@ namespace Elrevia.Vcl {
 
 		[Browsable(false)] public uint Access {
  			get {
- 				uint Result;
- 				Result = FAccess;
- 				return Result;
+ 				return FAccess;
  			}
  			set {
  				FAccess = value;

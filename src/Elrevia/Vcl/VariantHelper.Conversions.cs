@@ -159,8 +159,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 5);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 5);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -289,14 +288,12 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 8);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 8);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
     }
     public static bool ToBoolean(object AObject) {
-      int i = 0;
       bool Result = false;
       try {
         int vType = VariantHelper.VarType(AObject);
@@ -358,7 +355,7 @@ namespace Elrevia.Vcl {
           
           case 14:
             /* Decimal */
-            Result = (decimal)AObject != (decimal)i;
+            Result = (decimal)AObject != 0;
             break;
           
           case 16:
@@ -408,21 +405,19 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 11);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 11);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
     }
     public static decimal ToDecimal(object AObject) {
-      int i = 0;
-      decimal Result = (decimal)i;
+      decimal Result = 0;
       try {
         int vType = VariantHelper.VarType(AObject);
         switch (vType) {
           case 0:
             /* Empty */
-            Result = (decimal)i;
+            Result = 0;
             break;
           
           case 1:
@@ -528,8 +523,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 14);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 14);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -544,8 +538,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 16);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 16);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -562,8 +555,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 17);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 17);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -580,8 +572,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 18);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 18);
         Result = 0;
         
         Elrevia.Delphi.Units.System.ThreadError = null;
@@ -730,8 +721,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 19);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 19);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -848,8 +838,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 20);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 20);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -969,8 +958,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 21);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 21);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -980,7 +968,7 @@ namespace Elrevia.Vcl {
       if (AObject is Char)
         Result = (char)AObject;
       else
-        Result = VariantHelper.ToString(AObject)[1 - 1];
+        Result = VariantHelper.ToString(AObject)[0];
       return Result;
     }
     public static Currency ToCurrency(object AObject) {
@@ -1119,8 +1107,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 6);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 6);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -1173,7 +1160,7 @@ namespace Elrevia.Vcl {
           
           case 8:
             /* OleStr */
-            Result = (TDateTime)VariantHelper.ToTDateTime(AObject as String);
+            Result = VariantHelper.ToTDateTime(AObject as String);
             break;
           
           case 9:
@@ -1246,7 +1233,7 @@ namespace Elrevia.Vcl {
           
           case 22:
             /* Char */
-            Result = (TDateTime)VariantHelper.ToTDateTime(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+            Result = VariantHelper.ToTDateTime(Elrevia.Delphi.Units.System.CharToString((char)AObject));
             break;
           
           case 23:
@@ -1261,8 +1248,7 @@ namespace Elrevia.Vcl {
       }
       catch (System.Exception E) {
         Elrevia.Delphi.Units.System.ThreadError = E;
-        System.Exception E1 = E;
-        VariantHelper.UnhandledConversionException(E1, VariantHelper.VarType(AObject), 7);
+        VariantHelper.UnhandledConversionException(E, VariantHelper.VarType(AObject), 7);
         Elrevia.Delphi.Units.System.ThreadError = null;
       }
       return Result;
@@ -1279,19 +1265,19 @@ namespace Elrevia.Vcl {
       throw new EVariantInvalidOpError(Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarOp"));
     }
     public static void VarInvalidOpError(int ASourceType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"), new object[] {(object)VariantHelper.VarTypeAsText(ASourceType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"), new object[] {VariantHelper.VarTypeAsText(ASourceType)});
     }
     public static void VarInvalidOpError(int ASourceType, int ADestType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"), new object[] {(object)VariantHelper.VarTypeAsText(ASourceType), (object)VariantHelper.VarTypeAsText(ADestType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"), new object[] {VariantHelper.VarTypeAsText(ASourceType), VariantHelper.VarTypeAsText(ADestType)});
     }
     public static void VarInvalidOpError(string AOperation, int ASourceType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"), new object[] {(object)AOperation, (object)VariantHelper.VarTypeAsText(ASourceType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"), new object[] {AOperation, VariantHelper.VarTypeAsText(ASourceType)});
     }
     public static void VarInvalidOpError(string AOperation, int ASourceType, int ADestType) {
-      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"), new object[] {(object)AOperation, (object)VariantHelper.VarTypeAsText(ASourceType), (object)VariantHelper.VarTypeAsText(ADestType)});
+      throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"), new object[] {AOperation, VariantHelper.VarTypeAsText(ASourceType), VariantHelper.VarTypeAsText(ADestType)});
     }
     public static void VarInvalidNullOpError(string AOperation) {
-      throw EVariantError.CreateFmt(EVariantInvalidNullOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarNullOp"), new object[] {(object)AOperation});
+      throw EVariantError.CreateFmt(EVariantInvalidNullOpError.MetaClass.Instance, Elrevia.Delphi.Units.System.GetResourceString(typeof(Elrevia.Vcl.Units.SysConst), "Elrevia.Vcl.SysConst:SInvalidVarNullOp"), new object[] {AOperation});
     }
   }
 }

@@ -48,14 +48,14 @@ namespace Elrevia.Vcl
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LogicalAnd");
 						@result = Elrevia.Vcl.VariantHelper.Unassigned();
 					}
-					else if (vLeftResolved == 1)
+					else if (vLeftResolved == VtNull)
 					{
-						if (vRightResolved == 1 || Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
+						if (vRightResolved == VtNull || Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
 							@result = Elrevia.Vcl.VariantHelper.Null();
 						else
 							@result = ARight;
 					}
-					else if (Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == 1)
+					else if (Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == VtNull)
 						@result = Elrevia.Vcl.VariantHelper.Null();
 					else
 						@result = ALeft;
@@ -64,31 +64,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kl(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kn(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kp(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ko(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -97,14 +97,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_BitwiseAnd", "op_LogicalAnd"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.km(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.AndInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -144,14 +144,14 @@ namespace Elrevia.Vcl
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LogicalOr");
 						@result = Elrevia.Vcl.VariantHelper.Unassigned();
 					}
-					else if (vLeftResolved == 1)
+					else if (vLeftResolved == VtNull)
 					{
-						if (vRightResolved == 1 || !Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
+						if (vRightResolved == VtNull || !Elrevia.Vcl.VariantHelper.ToBoolean(ARight))
 							@result = Elrevia.Vcl.VariantHelper.Null();
 						else
 							@result = ARight;
 					}
-					else if (!Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == 1)
+					else if (!Elrevia.Vcl.VariantHelper.ToBoolean(ALeft) && vRightResolved == VtNull)
 						@result = Elrevia.Vcl.VariantHelper.Null();
 					else
 						@result = ALeft;
@@ -160,31 +160,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ks(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ku(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -193,14 +193,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_BitwiseOr", "op_LogicalOr"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.kr(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.OrInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -247,31 +247,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorBoolean(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kz(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ky(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -280,14 +280,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_ExclusiveOr"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.kw(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.XorInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -335,25 +335,25 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lb(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ld(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lc(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -362,14 +362,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LeftShift", "op_SignedLeftShift"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.la(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.ShlInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -417,25 +417,25 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stBoo:
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lf(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lh(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lg(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrUInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -444,14 +444,14 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stObj:
 				{
 					if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_RightShift", "op_SignedRightShift"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.le(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.ShrInt64(ALeft, ARight);
 					break;
 				}
 				
@@ -479,7 +479,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 && vRightResolved == 0 ? true : false;
+					@result = vLeftResolved == VtEmpty && vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 && vRightResolved == 1 ? true : false;
+							@result = vLeftResolved == VtNull && vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("Equal");
@@ -506,7 +506,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ln(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.EqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -514,31 +514,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ln(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lo(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ll(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lm(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lk(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -546,13 +546,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lj(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.EqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -561,7 +561,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lj(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.EqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -570,7 +570,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_Equality"}, out @result))
 					{
 						try
@@ -580,8 +580,7 @@ namespace Elrevia.Vcl
 						catch (System.Exception e)
 						{
 							Elrevia.Delphi.Units.System.ThreadError = e;
-							System.Exception vE = ((System.Exception)(e));
-							Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE, "Equal", ALeft, ARight);
+							Elrevia.Vcl.VariantHelper.UnhandledOperationException(e, "Equal", ALeft, ARight);
 							@result = false;
 							Elrevia.Delphi.Units.System.ThreadError = null;
 						}
@@ -613,7 +612,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 && vRightResolved == 0 ? false : true;
+					@result = vLeftResolved != VtEmpty || vRightResolved != VtEmpty;
 					break;
 				}
 				
@@ -623,7 +622,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 && vRightResolved == 1 ? false : true;
+							@result = vLeftResolved != VtNull || vRightResolved != VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("NotEqual");
@@ -640,7 +639,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lu(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.NotEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -648,31 +647,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lu(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ls(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lr(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -680,13 +679,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 0 ? false : true;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 0;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lq(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.NotEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -695,7 +694,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.NotEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -704,7 +703,7 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual ? false : true;
+						@result = R != Elrevia.Vcl.TVariantRelationship.vrEqual;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_Inequality"}, out @result))
 					{
 						try
@@ -714,8 +713,7 @@ namespace Elrevia.Vcl
 						catch (System.Exception e)
 						{
 							Elrevia.Delphi.Units.System.ThreadError = e;
-							System.Exception vE = ((System.Exception)(e));
-							Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE, "NotEqual", ALeft, ARight);
+							Elrevia.Vcl.VariantHelper.UnhandledOperationException(e, "NotEqual", ALeft, ARight);
 							@result = false;
 							Elrevia.Delphi.Units.System.ThreadError = null;
 						}
@@ -747,7 +745,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved != 0 || vRightResolved == 0 ? false : true;
+					@result = vLeftResolved == VtEmpty && vRightResolved != VtEmpty;
 					break;
 				}
 				
@@ -757,7 +755,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved != 1 || vRightResolved == 1 ? false : true;
+							@result = vLeftResolved == VtNull && vRightResolved != VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LessThan");
@@ -774,7 +772,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mb(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -782,31 +780,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mb(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mc(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lz(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ma(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ly(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -814,13 +812,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == -1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == -1;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -829,7 +827,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -838,9 +836,9 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrLessThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrLessThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LessThan"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.lx(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -868,7 +866,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0;
+					@result = vLeftResolved == VtEmpty;
 					break;
 				}
 				
@@ -878,7 +876,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1;
+							@result = vLeftResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("LessThanOrEqual");
@@ -895,7 +893,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mi(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -903,31 +901,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mi(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mj(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mg(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mh(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mf(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -935,13 +933,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != 1;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -950,7 +948,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -959,12 +957,12 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual || R == Elrevia.Vcl.TVariantRelationship.vrLessThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrEqual || R == Elrevia.Vcl.TVariantRelationship.vrLessThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_LessThanOrEqual"}, out @result))
 					{
 						try
 						{
-							@result = Elrevia.Vcl.VariantHelper.me(ALeft, ARight);
+							@result = Elrevia.Vcl.VariantHelper.LessThanOrEqualDouble(ALeft, ARight);
 						}
 						catch (System.Exception e)
 						{
@@ -972,13 +970,12 @@ namespace Elrevia.Vcl
 							Elrevia.Delphi.Units.System.ThreadError = vE;
 							try
 							{
-								@result = Elrevia.Vcl.VariantHelper.op_LessThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight) ? true : false;
+								@result = Elrevia.Vcl.VariantHelper.op_LessThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight);
 							}
 							catch (System.Exception e1)
 							{
 								Elrevia.Delphi.Units.System.ThreadError = e1;
-								System.Exception vE1 = ((System.Exception)(e1));
-								Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE1, "LessThanOrEqual", ALeft, ARight);
+								Elrevia.Vcl.VariantHelper.UnhandledOperationException(e1, "LessThanOrEqual", ALeft, ARight);
 								@result = false;
 								Elrevia.Delphi.Units.System.ThreadError = null;
 							}
@@ -1012,7 +1009,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vLeftResolved == 0 || vRightResolved != 0 ? false : true;
+					@result = vLeftResolved != VtEmpty && vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -1022,7 +1019,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vLeftResolved == 1 || vRightResolved != 1 ? false : true;
+							@result = vLeftResolved != VtNull && vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("GreaterThan");
@@ -1039,7 +1036,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mp(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1047,31 +1044,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mp(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mq(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mn(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mo(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mm(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -1079,13 +1076,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) == 1;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1094,7 +1091,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1103,9 +1100,9 @@ namespace Elrevia.Vcl
 					
 					Elrevia.Vcl.TVariantRelationship R;
 					if (Elrevia.Vcl.VariantHelper.FindUnifiedCompare(ALeft, ARight, out R))
-						@result = R == Elrevia.Vcl.TVariantRelationship.vrGreaterThan ? true : false;
+						@result = R == Elrevia.Vcl.TVariantRelationship.vrGreaterThan;
 					else if (!Elrevia.Vcl.VariantHelper.FindBinaryMethodInvoke(ALeft, ARight, new string[] {"op_GreaterThan"}, out @result))
-						@result = Elrevia.Vcl.VariantHelper.ml(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1133,7 +1130,7 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stEmp:
 				{
-					@result = vRightResolved == 0;
+					@result = vRightResolved == VtEmpty;
 					break;
 				}
 				
@@ -1143,7 +1140,7 @@ namespace Elrevia.Vcl
 					if (Elrevia.Vcl.VariantHelper.NullEqualityRule != Elrevia.Vcl.TNullCompareRule.ncrError)
 					{
 						if (Elrevia.Vcl.VariantHelper.NullEqualityRule == Elrevia.Vcl.TNullCompareRule.ncrLoose)
-							@result = vRightResolved == 1;
+							@result = vRightResolved == VtNull;
 					}
 					else
 						Elrevia.Vcl.VariantHelper.VarInvalidNullOpError("GreaterThanOrEqual");
@@ -1160,7 +1157,7 @@ namespace Elrevia.Vcl
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.mw(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt32(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1168,31 +1165,31 @@ namespace Elrevia.Vcl
 				
 				case Elrevia.Vcl.TSimpleType.stI32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mw(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU32:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mx(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualUInt32(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stI64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mu(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stU64:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mv(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualUInt64(ALeft, ARight);
 					break;
 				}
 				
 				case Elrevia.Vcl.TSimpleType.stDec:
 				{
-					@result = Elrevia.Vcl.VariantHelper.mt(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDecimal(ALeft, ARight);
 					break;
 				}
 				
@@ -1200,13 +1197,13 @@ namespace Elrevia.Vcl
 				{
 					try
 					{
-						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != -1 ? true : false;
+						@result = Elrevia.Vcl.VariantHelper.ToDateTime(ALeft).CompareTo(Elrevia.Vcl.VariantHelper.ToDateTime(ARight)) != -1;
 					}
 					catch (System.Exception e)
 					{
 						object vE = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 						Elrevia.Delphi.Units.System.ThreadError = vE;
-						@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+						@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 						Elrevia.Delphi.Units.System.ThreadError = null;
 					}
 					break;
@@ -1215,7 +1212,7 @@ namespace Elrevia.Vcl
 				case Elrevia.Vcl.TSimpleType.stDbl:
 				case Elrevia.Vcl.TSimpleType.stStr:
 				{
-					@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+					@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 					break;
 				}
 				
@@ -1246,7 +1243,7 @@ namespace Elrevia.Vcl
 					{
 						try
 						{
-							@result = Elrevia.Vcl.VariantHelper.ms(ALeft, ARight);
+							@result = Elrevia.Vcl.VariantHelper.GreaterThanOrEqualDouble(ALeft, ARight);
 						}
 						catch (System.Exception e)
 						{
@@ -1254,13 +1251,12 @@ namespace Elrevia.Vcl
 							Elrevia.Delphi.Units.System.ThreadError = vE;
 							try
 							{
-								@result = Elrevia.Vcl.VariantHelper.op_GreaterThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight) ? true : false;
+								@result = Elrevia.Vcl.VariantHelper.op_GreaterThan(ALeft, ARight) || Elrevia.Vcl.VariantHelper.op_Equality(ALeft, ARight);
 							}
 							catch (System.Exception e1)
 							{
 								Elrevia.Delphi.Units.System.ThreadError = e1;
-								System.Exception vE1 = ((System.Exception)(e1));
-								Elrevia.Vcl.VariantHelper.UnhandledOperationException(vE1, "GreaterThanOrEqual", ALeft, ARight);
+								Elrevia.Vcl.VariantHelper.UnhandledOperationException(e1, "GreaterThanOrEqual", ALeft, ARight);
 								@result = false;
 								Elrevia.Delphi.Units.System.ThreadError = null;
 							}
@@ -1279,9 +1275,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.DBNull AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
@@ -1289,9 +1283,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.Int16 AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
@@ -1299,9 +1291,7 @@ namespace Elrevia.Vcl
 		[return: Elrevia.Vcl.Variant()]
 		public static object op_Implicit([System.Runtime.InteropServices.In] System.Int32 AValue)
 		{
-			object @result = default(object);
-			@result = AValue;
-			return @result;
+			return AValue;
 		}
 	}
 }
